@@ -1,0 +1,16 @@
+using System;
+
+[Serializable]
+public class GUIposition : UnityEngine.MonoBehaviour
+{
+    public virtual void Start()
+    {}
+
+    public virtual void Update()
+    {}
+
+    /// <summary>
+    /// Start and Update are empty, so this component has no runtime effect.
+    /// </summary>
+    public GUIposition() { }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class moveUpDown : UnityEngine.MonoBehaviour
+{
+    public float amplitude = 2f;
+    public bool DoNotMove;
+    public float speed = 5f;
+    private float topPOS;
+    private float bottomPOS;
+
+    public virtual void Start()
+    {
+        // The range is fixed at Start: from the starting y to starting y plus amplitude, e.g. 0 to
+        // 2.
+        bottomPOS = base.transform.position.y;
+        topPOS = bottomPOS + amplitude;
+        if (!DoNotMove) StartCoroutine_Auto(move());
+    }
+    
+    public virtual IEnumerator move()
+    {
+        yield return StartCoroutine_Auto(moveObject(base.transform, base.transform.position, new UnityEngine.Vector3(base.transform.position.x, topPOS, base.transform.position.z), speed));
+        // Setting DoNotMove ends the loop, leaving the object wherever it stopped.
+        if (DoNotMove) yield break;
+        yield return StartCoroutine_Auto(moveObject(base.transform, base.transform.position, new UnityEngine.Vector3(base.transform.position.x, bottomPOS, base.transform.position.z), speed));
+        // Each up-and-down cycle starts as a new coroutine.
+        checkMoveAgain();
+    }
+
+    public virtual void checkMoveAgain()
+    {
+        if (!DoNotMove) StartCoroutine_Auto(move());
+    }
+
+    public virtual IEnumerator moveObject(UnityEngine.Transform thisTransform, UnityEngine.Vector3 startPos, UnityEngine.Vector3 endPos, float time)
+    {
+        float i = 0f;
+        // speed is the duration of one leg in seconds: 5 means five seconds up, then five down.
+        float rate = 1f / time;
+        while (!(i >= 1f) && !DoNotMove)
+        {
+            i += UnityEngine.Time.deltaTime * rate;
+            thisTransform.position = UnityEngine.Vector3.Lerp(startPos, endPos, i);
+            yield return null;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// The product id is the fixed prefix followed by num, e.g. num 5 gives "...zeds5"; the scene needs
+/// an "OpenIABEventManager" object.
+/// </summary>
+[Serializable]
+public class onClick_buyZeds : MonoBehaviour
+{
+	public int num;
+	private GameObject manager;
+	
+	public onClick_buyZeds()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		this.manager = GameObject.Find("Managers");
+	}
+
+	public virtual void touch()
+	{
+		GameObject.Find("OpenIABEventManager").SendMessage("MyPurchase", RuntimeServices.op_Addition("com.welraria.dummyescapelite.zeds", num));
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class onClick_pauseContinue : MonoBehaviour
+{
+	private GameObject gui;
+	private GameObject person;
+	
+	public onClick_pauseContinue()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		this.person = GameObject.Find("Person");
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Resumes from pause: restores time, moves the GUI back to y = 0, lets the person move and
+	/// restarts the timer.
+	/// </summary>
+	public virtual void touch()
+	{
+		Time.timeScale = 1;
+		Vector3 tempPos = GameObject.Find("GUI").transform.position;
+		float newPos = 0;
+		tempPos.y = newPos;
+		GameObject.Find("GUI").transform.position = tempPos;
+		this.person.SendMessage("setFlagPersonCanMove", true);
+		GameObject.Find("Minutes").SendMessage("timer");
+		// Destroys the whole pause panel, this button included, so it must be a child of that
+		// panel.
+		UnityEngine.Object.Destroy(this.transform.parent.gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class onClick_quitNo : MonoBehaviour
+{
+	
+	public onClick_quitNo()
+	{
+	}
+	
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Children are destroyed along with this object anyway; the explicit loop clears them
+	/// immediately in the same frame.
+	/// </summary>
+	public virtual void touch()
+	{
+		foreach (var child in this.transform)
+		{
+			UnityEngine.Object.Destroy(((Transform)child).gameObject);
+		}
+		// Restores normal time that the quit prompt paused.
+		Time.timeScale = 1;
+		UnityEngine.Object.Destroy(this.gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,411 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+/// <summary>
+/// Tutorial variant: there is no touch input and Update is empty. Start drives the spin and
+/// stabilize loop itself.
+/// </summary>
+[Serializable]
+public class personMoveIK_START : MonoBehaviour
+{
+	// public variables are globals and are reachable in the Inspector!!!
+	public float speed = 5;
+	public float rotationSpeed = 50;
+	public GameObject floorCollider;
+	public GameObject portalCollider;
+	public GameObject portalLift;
+	public GameObject manager;
+	public GameObject buttonHigher;
+	public GameObject particles1;
+	public ParticleSystem particlesDie;
+	public ParticleSystem particlesDieSmoke;
+	public Texture dieTexture;
+	public GameObject wellDoneTexture;
+	
+	
+	// these are the private variables...who cannot be seen in the Inspector or by other objects
+	private float scrWidth;
+	private float scrHeight;
+	private float flipAngle;
+	private bool flagRotateCW = false;
+	private bool flagRotateCCW = false;
+	private bool flagButtonHigherClicked = true;
+	private float CW = 1.5f;
+	private bool flagAnimating = false;
+	private bool flagPersonCanMove = true;
+	private bool flagMegaJump1 = false;
+	private bool flagMegaJump2 = false;
+	private int numOfPowerJumps = 0;
+	private bool flagDoNotCollide = false;
+	private bool flagDead = false;
+	private bool flagStabilize = false;
+	private bool flagDoNotStabilizeTwice = false;
+	private GameObject mesh;
+	public GameObject guiPause;
+
+	
+	//////
+//	Use this for initialization
+	public IEnumerator Start() {
+	
+	
+		float heightDiff = 100;
+		Vector3 newPos = GameObject.Find("GUI").transform.position;
+		newPos.y = heightDiff;
+		GameObject.Find("GUI").transform.position = newPos;
+			
+		
+		
+		// Both colliders stay off during the lift launch so the character rises through them. They
+		// come back on two seconds later.
+		floorCollider.collider.active = false;
+		this.portalCollider.collider.active = false;
+		
+
+		scrWidth = Screen.width;
+		scrHeight = Screen.height;
+
+		yield return null;
+		
+		
+		if (GameObject.Find("guiButtonMegaJump1")) Destroy(GameObject.Find("guiButtonMegaJump1"));
+		if (GameObject.Find("guiButtonMegaJump2")) Destroy(GameObject.Find("guiButtonMegaJump2"));
+		
+		rigidbody.AddForce(Vector3.up * 1100, ForceMode.Impulse);
+		
+		yield return new WaitForSeconds(1f);
+		
+		ParticleSystem psLift = (ParticleSystem) portalLift.GetComponent(typeof(ParticleSystem));
+		psLift.Stop();
+		portalLift.SendMessage("fadeTexture");
+		
+		yield return new WaitForSeconds(1f);
+		
+		floorCollider.collider.active = true;
+		this.portalCollider.collider.active = true;
+		
+		
+
+		
+		// die() reads mesh.renderer, so a child named "Cube_005" must exist or die() throws.
+		foreach (Transform child in transform)
+		{
+			if (child.gameObject.name == "Cube_005"){
+				mesh = child.gameObject;
+			}
+			
+
+		}
+		guiPause = GameObject.Find("GUI_PAUSE");
+		
+		
+
+			// animate tips
+			
+			yield return new WaitForSeconds(0.5f);
+			
+			flagRotateCW = true;
+
+			yield return new WaitForSeconds(1.0f);
+			
+			flagRotateCW = false;
+			// flagStabilize is raised before the half-second wait so FixedUpdate stops adding spin
+			// torque in the gap before stabilize() takes over.
+			flagStabilize = true;
+			
+			yield return new WaitForSeconds(0.5f);
+			
+			StartCoroutine(stabilize());
+			
+			yield return new WaitForSeconds(1.5f);
+			
+			flagRotateCW = true;
+
+			yield return new WaitForSeconds(2.0f);
+			
+			flagRotateCW = false;
+			flagStabilize = true;
+			
+			yield return new WaitForSeconds(0.5f);
+			
+			StartCoroutine(stabilize());
+			
+			yield return new WaitForSeconds(1.0f);
+			
+			flagRotateCW = true;
+
+			yield return new WaitForSeconds(2.0f);
+			
+			flagRotateCW = false;
+			flagStabilize = true;
+			
+			yield return new WaitForSeconds(0.5f);
+			
+			StartCoroutine(stabilize());
+			
+			yield return new WaitForSeconds(1.0f);
+			
+			// Never exits. The spin, wait and stabilize cycle repeats every four seconds (2 + 0.5
+			// + 1.5) for as long as the coroutine lives.
+			while(true){
+			flagRotateCW = true;
+
+			yield return new WaitForSeconds(2.0f);
+			
+			flagRotateCW = false;
+			flagStabilize = true;
+			
+			yield return new WaitForSeconds(0.5f);
+			
+			StartCoroutine(stabilize());
+			
+			yield return new WaitForSeconds(1.5f);
+			}
+		
+
+	} //END OF START
+	
+	public void FixedUpdate() {
+		
+		if (flagPersonCanMove==false) return;
+		
+		// CW keeps magnitude 1.5 and is negated for clockwise. With rotationSpeed 50 the z torque
+		// is -75 clockwise or +75 counterclockwise, and clockwise wins if both flags are set.
+		if ((flagRotateCW || flagRotateCCW) && (!flagStabilize)) {
+			CW *= 1; if (CW<0) CW = -CW;
+			if (flagRotateCW) CW = -CW;
+			rigidbody.AddTorque(Vector3.forward * rotationSpeed * CW);
+		}
+		
+		
+		
+		float zAngle = transform.eulerAngles.z;
+		
+		// More than 50 degrees off upright: start the jump animation once and remember the angle
+		// where the tilt began.
+		if (((zAngle <= 180 && zAngle > 50) || // right part of the sphere
+				(zAngle < 310 && zAngle >= 180))) { // left part of the sphere
+		
+			if (flagAnimating == false) {
+				animation["jump"].speed = 1f;
+				animation.Play("jump");
+				flipAngle = zAngle;
+				flagAnimating = true;
+				return;
+			}
+		}
+		
+		if (zAngle <= 50 || zAngle >= 310) // higher part of the sphere
+		{
+			if (flagAnimating == true) {
+				animation["jump"].speed = -1f;
+				animation["jump"].time = animation["jump"].length * 0.7f;
+				animation.Play("jump");
+				// Full flip test across the 0/360 wrap. Leaving at 60 and returning at 340 from
+				// the other side gives 60 - 340 = -280, a flip. Returning at 40 gives 20, no flip.
+				if ((flipAngle - zAngle > 200) || (flipAngle - zAngle < -200)) { 
+					numOfPowerJumps++;
+					// Power jumps are capped at 13.
+					if (numOfPowerJumps > 13) numOfPowerJumps = 13;
+					this.manager.SendMessage("setNumOfBullets", numOfPowerJumps);
+					buttonHigher.SendMessage("zero", 1);
+					ParticleSystem ps1 = (ParticleSystem) particles1.GetComponent(typeof(ParticleSystem));
+					ps1.Play();
+					
+					
+				}
+				flagAnimating = false;
+			}
+		}
+		
+	}
+	
+	public void Update() {
+	}
+
+	public void OnTriggerEnter (Collider collision){
+		if (flagDoNotCollide) return;
+		if (collision.gameObject.tag == "floor"){
+			float zAngle = transform.eulerAngles.z;
+			float yVelocity = rigidbody.velocity.y;
+			animation.Play("land");
+			
+			
+			// yVelocity is negative when falling, so the bounce grows with landing speed. At -10
+			// it adds 800 straight up and 600 along the tilted local up.
+			rigidbody.AddForce(Vector3.up * -yVelocity * 80, ForceMode.Impulse);
+			rigidbody.AddForce(transform.up * -yVelocity * 60, ForceMode.Impulse);
+			if (flagMegaJump1) {
+				rigidbody.AddForce(new Vector3(600,600,0), ForceMode.Impulse);
+				flagMegaJump1 = false;
+			}
+			if (flagMegaJump2) {
+				rigidbody.AddForce(new Vector3(-600,600,0), ForceMode.Impulse);
+				flagMegaJump2 = false;
+			}
+				
+			// Each landing spends one power jump. The count is held at 0, and the button gets
+			// "zero" with 0 once it runs out.
+			if (flagButtonHigherClicked) {
+				if (numOfPowerJumps > 0) rigidbody.AddForce(Vector3.up * 390, ForceMode.Impulse);
+				numOfPowerJumps--;
+				if (numOfPowerJumps <= 0) {
+					numOfPowerJumps = 0;
+					buttonHigher.SendMessage("zero", 0);
+				}
+				this.manager.SendMessage("setNumOfBullets", numOfPowerJumps);
+			}
+			
+			AudioSource audioSource = (AudioSource) ((GameObject) this.gameObject).GetComponent(typeof(AudioSource));
+			
+			audioSource.Play();
+		}
+		else if(collision.gameObject.tag == "die") {
+			 print("else if!!!");
+		     die();
+		}
+	}
+	
+	
+	public void setFlagButtonHigherClicked(bool yesNo)
+	{
+		if (yesNo == true) flagButtonHigherClicked = true; else flagButtonHigherClicked = false;
+	}
+	
+	/// <summary>
+	/// Runs once. Afterwards FixedUpdate returns early and triggers are ignored.
+	/// </summary>
+	public void die() {
+		
+		if (flagDead) return; //only do it once
+		showRestartButton();
+		mesh.renderer.materials[1].mainTexture = dieTexture;
+		
+		particlesDie.Play();
+		particlesDieSmoke.Play();
+		
+		print("DIE!!! mat name: " + mesh.renderer.materials[1]);
+		
+		flagPersonCanMove = false;
+		flagDoNotCollide = true;
+		
+		flagDead = true;
+		
+	}
+	
+	/// <summary>
+	/// Needs guiPause, which Start assigns about two seconds in, and a child named
+	/// "guiButtonRestart_" under it.
+	/// </summary>
+	public void showRestartButton() {
+		
+			GameObject restartButton=null;
+			
+			foreach (Transform child in guiPause.transform)
+			{
+				if (child.name == "guiButtonRestart_"){ 
+					restartButton = child.gameObject;
+				}
+					
+			}
+
+			restartButton.gameObject.active = true;
+		
+			
+	}
+	
+	public void setFlagPersonCanMove(bool yesNo)
+	{
+		if (yesNo == true) flagPersonCanMove = true; else flagPersonCanMove = false;
+	}
+	
+	public void setNumOfPowerJumps(int num) {
+		numOfPowerJumps = num;
+	}
+	
+
+	/// <summary>
+	/// Guarded against overlapping runs. Torques the tilt back toward upright from the side it is
+	/// on. Stops within 2 degrees of upright or of upside down, or when a physics step leaves the
+	/// angle unchanged.
+	/// </summary>
+	public IEnumerator stabilize() {
+		
+		if (flagDoNotStabilizeTwice == false) {
+		flagStabilize = true;
+		flagDoNotStabilizeTwice = true;
+		
+		
+		float oldDrag = rigidbody.angularDrag;
+
+		
+		if (transform.eulerAngles.z <= 180) {
+			
+			while (transform.eulerAngles.z > 2 && transform.eulerAngles.z < 178) {
+				
+				float oldAngleCW = transform.eulerAngles.z;
+				
+				rigidbody.AddTorque(Vector3.forward * (-50));
+				
+				yield return new WaitForFixedUpdate();
+				
+				if (oldAngleCW == transform.eulerAngles.z) {
+					break;
+				}
+				
+			}
+			
+				
+			
+			// Angular drag 100 for one physics step damps the leftover spin, then the old drag
+			// returns.
+			rigidbody.angularDrag = 100; //max
+			flagStabilize = false;
+			yield return new WaitForFixedUpdate();
+			rigidbody.angularDrag = oldDrag;
+		}
+		
+		
+		else if (transform.eulerAngles.z >= 180) {
+			
+			while (transform.eulerAngles.z < 358 && transform.eulerAngles.z > 182) {
+				
+				float oldAngleCCW = transform.eulerAngles.z;
+				
+				rigidbody.AddTorque(Vector3.forward * (50));
+				
+				yield return new WaitForFixedUpdate();
+				
+				if (oldAngleCCW == transform.eulerAngles.z) {
+					break;
+				}
+				
+			}
+			
+			
+			rigidbody.angularDrag = 100; //max
+			flagStabilize = false;
+			yield return new WaitForFixedUpdate();
+			rigidbody.angularDrag = oldDrag;
+		}
+		
+		flagDoNotStabilizeTwice = false;
+			
+		}
+		
+	
+	
+	}
+	
+	
+	
+	public void setFlagMegaJump1() {
+		flagMegaJump1 = true;
+	}
+	
+	public void setFlagMegaJump2() {
+		flagMegaJump2 = true;
+	}
+	
+}

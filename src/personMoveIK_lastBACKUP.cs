@@ -1,0 +1,297 @@
+using System;
+using System.Collections;
+/// <summary>
+/// Player controller: touch input sets a rotation direction, FixedUpdate applies torque and counts
+/// full flips as power jumps, floor triggers bounce the body and hazard triggers kill it.
+/// </summary>
+[Serializable]
+public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
+{
+	public float speed;
+	public float rotationSpeed;
+	public UnityEngine.GameObject floorCollider;
+	public UnityEngine.GameObject portalCollider;
+	public UnityEngine.GameObject portalLift;
+	public UnityEngine.GameObject manager;
+	public UnityEngine.GameObject buttonHigher;
+	public UnityEngine.GameObject particles1;
+	public UnityEngine.ParticleSystem particlesDie;
+	public UnityEngine.ParticleSystem particlesDieSmoke;
+	public UnityEngine.Texture dieTexture;
+	public UnityEngine.GameObject wellDoneTexture;
+	private float scrWidth;
+	private float scrHeight;
+	private float flipAngle;
+	private bool flagRotateCW;
+	private bool flagRotateCCW;
+	private bool flagButtonHigherClicked;
+	private float CW;
+	private bool flagAnimating;
+	private bool flagPersonCanMove;
+	private int numOfPowerJumps;
+	private bool flagDoNotCollide;
+	private bool flagDead;
+	private bool flagStabilize;
+	private UnityEngine.GameObject mesh;
+	public UnityEngine.GameObject guiPause;
+	/// <summary>
+	/// Defaults here are overwritten by any values serialized in the scene for public fields.
+	/// </summary>
+	public personMoveIK_lastBACKUP ()
+	{
+		speed = 5;
+		rotationSpeed = 50;
+		flagButtonHigherClicked = true;
+		CW = 1.5f;
+		flagPersonCanMove = true;
+	}
+	/// <summary>
+	/// Launch sequence: floor and portal colliders stay off during the opening impulse so the body
+	/// can rise through them, then come back on two seconds later.
+	/// </summary>
+	public virtual IEnumerator Start ()
+	{
+		((UnityEngine.Component)floorCollider.collider).active = false;
+		((UnityEngine.Component)this.portalCollider.collider).active = false;
+		scrWidth = UnityEngine.Screen.width;
+		scrHeight = UnityEngine.Screen.height;
+		((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * ((float)1100), UnityEngine.ForceMode.Impulse);
+		yield return new UnityEngine.WaitForSeconds (((float)1));
+		UnityEngine.ParticleSystem psLift = (UnityEngine.ParticleSystem)(object)portalLift.GetComponent (typeof (UnityEngine.ParticleSystem));
+		psLift.Stop ();
+		portalLift.SendMessage ("fadeTexture");
+		yield return new UnityEngine.WaitForSeconds (((float)1));
+		((UnityEngine.Component)floorCollider.collider).active = true;
+		((UnityEngine.Component)this.portalCollider.collider).active = true;
+		// Finds the child named "Cube_005"; die() needs it, so without such a child die() throws
+		// on mesh.
+		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator (((UnityEngine.Component)this).transform);
+		while (enumerator.MoveNext ()) {
+			System.Object current = enumerator.Current;
+			if (!(current is UnityEngine.Transform))
+				current = Boo.Lang.Runtime.RuntimeServices.Coerce (current, typeof (UnityEngine.Transform));
+			UnityEngine.Transform child = (UnityEngine.Transform)current;
+			if (((UnityEngine.Object)((UnityEngine.Component)child).gameObject).name == "Cube_005") {
+				mesh = ((UnityEngine.Component)child).gameObject;
+				UnityScript.Lang.UnityRuntimeServices.Update (enumerator, child);
+			}
+		}
+		// Looked up by name at runtime; showRestartButton() depends on this object existing.
+		guiPause = UnityEngine.GameObject.Find ("GUI_PAUSE");
+	}
+	public virtual void FixedUpdate ()
+	{
+		// A sleeping rigidbody means the body has come to rest, which is treated as a stuck state
+		// that offers restart.
+		if (((UnityEngine.Component)this).rigidbody.IsSleeping ())
+			showRestartButton ();
+		if (!flagPersonCanMove)
+			return;
+		if (flagRotateCW || (flagRotateCCW))
+			if (!flagStabilize) {
+				// Multiplying by 1 leaves CW unchanged; the sign flips below pick the direction,
+				// so CW is positive for CCW and negative for CW.
+				CW *= 1;
+				if (!(CW >= 0))
+					CW = -CW;
+				if (flagRotateCW)
+					CW = -CW;
+				((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * CW);
+			}
+		float Zeul = ((UnityEngine.Component)this).transform.eulerAngles.z;
+		// True when tilted past 50 degrees either way: z in (50,180] or [180,310). Example: z=90
+		// starts the jump animation and records flipAngle=90.
+		if ((!(Zeul <= 50) && Zeul <= 180) || (!(Zeul < 180) && !(Zeul >= 310)))
+			if (!flagAnimating) {
+				((UnityEngine.Component)this).animation ["jump"].speed = 1;
+				((UnityEngine.Component)this).animation.Play ("jump");
+				flipAngle = Zeul;
+				flagAnimating = true;
+				return;
+			}
+		// Upright band, the complement of the tilt test above: z<=50 or z>=310.
+		if ((Zeul <= 50 || !(Zeul <= 180)) && (Zeul < 180 || !(Zeul < 310)))
+			if (flagAnimating) {
+				((UnityEngine.Component)this).animation ["jump"].speed = -1;
+				((UnityEngine.Component)this).animation ["jump"].time = ((UnityEngine.Component)this).animation ["jump"].length * 0.7f;
+				((UnityEngine.Component)this).animation.Play ("jump");
+				// A difference beyond 200 degrees in either direction means the angle wrapped
+				// through 0/360, i.e. a full flip. Example: tilted at 300, upright at 10 gives
+				// 290.
+				if (flipAngle - Zeul > 200 || (!(flipAngle - Zeul >= -200))) {
+					numOfPowerJumps++;
+					// Power jumps are capped at 13.
+					if (numOfPowerJumps > 13) {
+						numOfPowerJumps = 13;
+					}
+					this.manager.SendMessage ("setNumOfBullets", numOfPowerJumps);
+					buttonHigher.SendMessage ("zero", 1);
+					((UnityEngine.ParticleSystem)(object)particles1.GetComponent (typeof (UnityEngine.ParticleSystem))).Play ();
+				}
+				flagAnimating = false;
+			}
+	}
+	/// <summary>
+	/// Only the first touch is read, and only in the lower 60% of the screen; the left half sets
+	/// CCW and the right half CW, and lifting or cancelling clears the flag for the side where the
+	/// touch ends.
+	/// </summary>
+	public virtual void Update ()
+	{
+		if (UnityEngine.Input.touchCount > 0) {
+			if (!(UnityEngine.Input.GetTouch (0).position.y >= scrHeight * 0.6f))
+				if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Began) {
+					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
+						flagRotateCCW = true;
+					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
+						flagRotateCW = true;
+				} else if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Moved) {
+					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
+						flagRotateCCW = true;
+					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
+						flagRotateCW = true;
+				} else if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Ended) {
+					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
+						flagRotateCCW = false;
+					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
+						flagRotateCW = false;
+				} else if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Canceled) {
+					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
+						flagRotateCCW = false;
+					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
+						flagRotateCW = false;
+				}
+		}
+	}
+	public virtual IEnumerator preStart ()
+	{
+		// Near-zero timeScale for a tiny scaled wait, then normal time resumes.
+		UnityEngine.Time.timeScale = 0.0000001f;
+		yield return new UnityEngine.WaitForSeconds (0.0000003f);
+		UnityEngine.Time.timeScale = 1;
+	}
+	public virtual void OnTriggerEnter (UnityEngine.Collider collision)
+	{
+		// Set by die(), so a dead body ignores floors and hazards.
+		if (flagDoNotCollide)
+			return;
+		if (((UnityEngine.Component)collision).gameObject.tag == "floor") {
+			float Zeul = ((UnityEngine.Component)this).transform.eulerAngles.z;
+			float Yvelocity = ((UnityEngine.Component)this).rigidbody.velocity.y;
+			((UnityEngine.Component)this).animation.Play ("land");
+			((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * - Yvelocity * 80, UnityEngine.ForceMode.Impulse);
+			((UnityEngine.Component)this).rigidbody.AddForce (((UnityEngine.Component)this).transform.up * - Yvelocity * 60, UnityEngine.ForceMode.Impulse);
+			if (flagButtonHigherClicked) {
+				if (numOfPowerJumps > 0)
+					((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * 390, UnityEngine.ForceMode.Impulse);
+				//extra jump
+				numOfPowerJumps--;
+				if (numOfPowerJumps <= 0) {
+					numOfPowerJumps = 0;
+					buttonHigher.SendMessage ("zero", 0);
+				}
+				this.manager.SendMessage ("setNumOfBullets", numOfPowerJumps);
+			}
+			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this).gameObject.GetComponent (typeof (UnityEngine.AudioSource))).Play ();
+		} else if (((UnityEngine.Component)collision).gameObject.tag == "die") {
+			UnityEngine.MonoBehaviour.print ("else if!!!");
+			die ();
+		}
+	}
+	public virtual void setFlagButtonHigherClicked (bool yesNo)
+	{
+		if (yesNo)
+			flagButtonHigherClicked = true;
+		else
+			flagButtonHigherClicked = false;
+	}
+	public virtual void die ()
+	{
+		// Guard so the death effects run once.
+		if (flagDead)
+			return;
+		showRestartButton ();
+		// Material slot 1 must exist on the mesh renderer.
+		mesh.renderer.materials [1].mainTexture = dieTexture;
+		particlesDie.Play ();
+		particlesDieSmoke.Play ();
+		UnityEngine.MonoBehaviour.print (Boo.Lang.Runtime.RuntimeServices.op_Addition ("DIE!!! mat name: ", mesh.renderer.materials [1]));
+		flagPersonCanMove = false;
+		flagDoNotCollide = true;
+		flagDead = true;
+	}
+	/// <summary>
+	/// Searches guiPause's children for "guiButtonRestart_"; if absent, restartButton stays null
+	/// and activation throws.
+	/// </summary>
+	public virtual void showRestartButton ()
+	{
+		UnityEngine.GameObject restartButton = (UnityEngine.GameObject)null;
+		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator (guiPause.transform);
+		while (enumerator.MoveNext ()) {
+			System.Object current = enumerator.Current;
+			if (!(current is UnityEngine.Transform))
+				current = Boo.Lang.Runtime.RuntimeServices.Coerce (current, typeof (UnityEngine.Transform));
+			UnityEngine.Transform child = (UnityEngine.Transform)current;
+			if (((UnityEngine.Object)child).name == "guiButtonRestart_") {
+				restartButton = ((UnityEngine.Component)child).gameObject;
+				UnityScript.Lang.UnityRuntimeServices.Update (enumerator, child);
+			}
+		}
+		restartButton.gameObject.active = true;
+	}
+	public virtual void setFlagPersonCanMove (bool yesNo)
+	{
+		if (yesNo)
+			flagPersonCanMove = true;
+		else
+			flagPersonCanMove = false;
+	}
+	public virtual void setNumOfPowerJumps (int num)
+	{
+		numOfPowerJumps = num;
+	}
+	/// <summary>
+	/// Applies corrective torque frame by frame toward the nearer upright side until within 2
+	/// degrees of 0/360 (or near 180), then briefly raises angular drag to damp the spin.
+	/// </summary>
+	public virtual IEnumerator stabilize ()
+	{
+		flagStabilize = true;
+		float oldDrag = ((UnityEngine.Component)this).rigidbody.angularDrag;
+		if (flagStabilize) {
+			if (!(((UnityEngine.Component)this).transform.eulerAngles.z > 180)) {
+				while (!(((UnityEngine.Component)this).transform.eulerAngles.z <= 2) && ((UnityEngine.Component)this).transform.eulerAngles.z < 178) {
+					float oldAngleCW = ((UnityEngine.Component)this).transform.eulerAngles.z;
+					((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * (-50));
+					yield return new UnityEngine.WaitForFixedUpdate ();
+					// An unchanged angle means the torque cannot turn the body, so the loop stops
+					// rather than spinning forever.
+					if (oldAngleCW == ((UnityEngine.Component)this).transform.eulerAngles.z) {
+						//SLOPE, for example
+						break;
+					}
+				}
+				((UnityEngine.Component)this).rigidbody.angularDrag = 100;
+				flagStabilize = false;
+				// Drag is held at 100 for one physics step and then restored.
+				yield return new UnityEngine.WaitForFixedUpdate ();
+				((UnityEngine.Component)this).rigidbody.angularDrag = oldDrag;
+			} else if (!(((UnityEngine.Component)this).transform.eulerAngles.z <= 180)) {
+				while (!(((UnityEngine.Component)this).transform.eulerAngles.z >= 358) && ((UnityEngine.Component)this).transform.eulerAngles.z > 182) {
+					float oldAngleCCW = ((UnityEngine.Component)this).transform.eulerAngles.z;
+					((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * 50);
+					yield return new UnityEngine.WaitForFixedUpdate ();
+					if (oldAngleCCW == ((UnityEngine.Component)this).transform.eulerAngles.z) {
+						//SLOPE, for example
+						break;
+					}
+				}
+				((UnityEngine.Component)this).rigidbody.angularDrag = 100;
+				flagStabilize = false;
+				yield return new UnityEngine.WaitForFixedUpdate ();
+				((UnityEngine.Component)this).rigidbody.angularDrag = oldDrag;
+			}
+		}
+	}
+}
