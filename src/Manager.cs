@@ -37,6 +37,8 @@ public class manager : MonoBehaviour {
 
     public virtual void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
+			Instantiate(exitScreen);
+			Time.timeScale = 0;
 		}
 	}
 	

@@ -27,7 +27,9 @@ GameObject.Find("Managers").SendMessage("loading");
 Application.LoadLevel("sDialogTimedMode");
 }
 }
-else
+else {
+PlayerPrefs.SetInt("TimedMode", -1);
 ((SpriteRenderer) GetComponent(typeof(SpriteRenderer))).sprite = timeModeIsOffSprite;
+}
 }
 }
