@@ -135,6 +135,7 @@ namespace UnityEngine
             }
         }
         public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
         public Vector3 position
         {
             get => parent == null ? localPosition : parent.position + localPosition;

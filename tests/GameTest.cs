@@ -13,6 +13,9 @@ public abstract class GameTest
     /// <summary>Loads a scene and plays its first frame (the scripts' Start).</summary>
     protected static void Load(string scene) { Host.LoadScene(scene); Host.Frame(); }
 
+    /// <summary>A scene of its own: main camera, "Managers" with manager, and what the test builds.</summary>
+    protected static void Bare(Action build) { Host.LoadScene("test"); Add(() => { Scenes.Camera(); Scenes.Managers(); build(); }); }
+
     protected static GameObject Find(string name) => GameObject.Find(name);
     protected static void Tap(string name) => Host.Tap(Find(name));
     protected static int Coins => EncryptedPlayerPrefs.GetInt("_ZEDS_", 0);
