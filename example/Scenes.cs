@@ -8,6 +8,8 @@ public static class Scenes
     public static readonly Sprite[] DigitSprites = Enumerable.Range(0, 10).Select(i => new Sprite { name = i.ToString() }).ToArray();
     public static readonly Texture2D[] DigitTextures = Enumerable.Range(0, 10).Select(i => new Texture2D(1, 1) { name = "digit" + i }).ToArray();
     public static readonly Texture2D Active = new Texture2D(1, 1) { name = "active" }, Disabled = new Texture2D(1, 1) { name = "disabled" }, Zero = new Texture2D(1, 1) { name = "zero" };
+    /// <summary>The player script a level is built with: personMoveIK_last, or its older variant.</summary>
+    public static System.Type Player = typeof(personMoveIK_last);
     public static GameObject SpriteDigit, GuiDigit, LoadingScreen, ExitScreen, Finish, Pause, Tutorial;
 
     public static void Register()
@@ -178,7 +180,9 @@ public static class Scenes
         }
         var higher = GuiButton<onClickButtonHigher>("GUIButton_Higher", 0.9f, 0.2f, gui).GetComponent<onClickButtonHigher>();
         higher.activeTex = Active; higher.disabledTex = Disabled; higher.zeroTex = Zero;
-        GuiButton<onClickButtonRestart>("b_Restart", 0.5f, -5, gui);
+        GuiButton<onClickButtonRestart>("b_Restart", 0.5f, -5, gui).guiTexture.pixelInset = new Rect(-50, 200, 100, 100);
+        var pause = Obj("GUI_PAUSE");
+        GuiButton<onClickButtonRestart>("guiButtonRestart_", 0.5f, 0.5f, pause).active = false;
         GuiButton<onClick_buttonPause>("guiButtonPause", 0.95f, 0.9f, gui).GetComponent<onClick_buttonPause>().PAUSE = Pause;
         GuiDigits("Minutes", 0.45f, 0.95f).AddComponent<Timer>();
         GuiDigits("Seconds", 0.5f, 0.95f);
@@ -210,11 +214,12 @@ public static class Scenes
         person.AddComponent<AudioSource>().playOnAwake = false;
         person.AddComponent<BoxCollider>();
         Obj("Cube_005", 0, -3, person).AddComponent<MeshRenderer>().materials = new[] { new Material(), new Material() };
-        var move = person.AddComponent<personMoveIK_last>();
+        dynamic move = person.AddComponent(Player);
         move.floorCollider = floor; move.portalCollider = portal; move.portalLift = lift; move.manager = managers;
         move.buttonHigher = higher.gameObject; move.dieTexture = Zero;
-        move.particles1 = Obj("ParticlesPowerJump");
-        move.particles1.AddComponent<ParticleSystem>();
+        var particles = Obj("ParticlesPowerJump");
+        particles.AddComponent<ParticleSystem>();
+        move.particles1 = particles;
         move.particlesDie = Obj("ParticlesDie").AddComponent<ParticleSystem>();
         move.particlesDieSmoke = Obj("ParticlesDieSmoke").AddComponent<ParticleSystem>();
         higher.person = person;
