@@ -25,6 +25,25 @@ public abstract class GameTest
     /// <summary>Builds objects into the running scene, as a scene load would, and plays a frame.</summary>
     protected static void Add(Action build) { Host.Build(build); Host.Frame(); }
 
+    /// <summary>Loads a level, taps to continue and plays until the player's colliders are back.</summary>
+    protected static void Play(string level = "s1")
+    {
+        Load(level);
+        Tap("TapToContinue");
+        Host.Play(2.1f);
+    }
+
+    protected static GameObject Person => Find("Person");
+    protected static Vector2 Screen(float x, float y) => new Vector2(x * UnityEngine.Screen.width, y * UnityEngine.Screen.height);
+
+    /// <summary>The player lands on the floor falling at 10; gives its vertical speed after.</summary>
+    protected static float Land()
+    {
+        Person.rigidbody.velocity = new Vector3(0, -10, 0);
+        Host.Trigger(Person, Find("Floor"));
+        return Person.rigidbody.velocity.y;
+    }
+
     /// <summary>Gives the loading screen's height as the last level load began.</summary>
     protected static Func<float> WatchLoading()
     {
