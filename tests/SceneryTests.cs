@@ -142,4 +142,42 @@ public class SceneryTests : GameTest
         Host.Play(1.1f);
         Assert.Equal(1f, Time.timeScale);
     }
+
+    [Fact]
+    public void Ship_pushes_along_its_nose_turns_to_the_touched_side_and_trails_while_pressed()
+    {
+        Bare(() =>
+        {
+            Scenes.Obj("ship").AddComponent<Rigidbody>().gameObject.AddComponent<shipMove>().kinoramkaBottom = Scenes.Obj("kinoramkaBottom", 0, -4);
+            foreach (var name in new[] { "Trail_Right", "Trail_Left" }) Scenes.Obj(name).AddComponent<ParticleSystem>().gameObject.AddComponent<shipTrail>();
+        });
+        var ship = Find("ship");
+        ParticleSystem right = Find("Trail_Right").GetComponent<ParticleSystem>(), left = Find("Trail_Left").GetComponent<ParticleSystem>();
+        Host.Frame(Host.Touch(Screen(0.2f, 0.5f), TouchPhase.Began));
+        Assert.Equal((true, false), (right.isPlaying, left.isPlaying));
+        right.Stop();
+        Host.Frame(Host.Touch(Screen(0.3f, 0.5f), TouchPhase.Moved));
+        Host.Play(0.2f);
+        Assert.False(right.isPlaying);
+        Host.Frame(Host.Touch(Screen(0.3f, 0.5f), TouchPhase.Ended));
+        float turned = ship.transform.eulerAngles.z;
+        Assert.InRange(turned, 10, 20);
+        Host.Play(0.2f);
+        Assert.Equal(turned, ship.transform.eulerAngles.z);
+        Host.Frame(Host.Touch(Screen(0.8f, 0.5f), TouchPhase.Began));
+        Host.Play(0.2f);
+        Assert.Equal((true, true), (left.isPlaying, ship.transform.eulerAngles.z < turned - 10));
+        Host.Frame(Host.Touch(Screen(0.8f, 0.5f), TouchPhase.Ended));
+        Assert.False(left.isPlaying);
+        Assert.True(ship.rigidbody.velocity.y > 0 && ship.rigidbody.velocity.x < 0);
+        ship.SendMessage("setFlagAllowControl", false);
+        var velocity = ship.rigidbody.velocity;
+        Host.Frame(Host.Touch(Screen(0.2f, 0.5f), TouchPhase.Began));
+        Host.Play(0.2f);
+        Assert.Equal((velocity, false), (ship.rigidbody.velocity, right.isPlaying));
+        ship.SendMessage("speedChange", 1f);
+        Assert.Equal(15f, ship.GetComponent<shipMove>().speed);
+        Host.Play(1.1f);
+        Assert.Equal(5f, ship.GetComponent<shipMove>().speed);
+    }
 }

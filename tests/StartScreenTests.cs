@@ -153,6 +153,18 @@ public class StartScreenTests : GameTest
     }
 
     [Fact]
+    public void Escape_opens_the_quit_prompt_that_closes_on_no_and_quits_on_yes()
+    {
+        Load("sSTART");
+        Host.Frame(KeyCode.Escape);
+        Assert.Equal((0f, true), (Time.timeScale, (bool)Find("ExitScreen(Clone)")));
+        Tap("quitYes");
+        Assert.True(Host.QuitRequested);
+        Tap("ExitScreen(Clone)");
+        Assert.Equal((1f, false, false), (Time.timeScale, (bool)Find("ExitScreen(Clone)"), (bool)Find("quitYes")));
+    }
+
+    [Fact]
     public void Link_buttons_open_their_pages_and_credits_loads_its_scene()
     {
         Load("sSTART");
