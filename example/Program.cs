@@ -32,10 +32,10 @@ public static class Program
         Host.Frame();
         person.transform.eulerAngles = new Vector3(0, 0, 340);
         Host.Frame();
-        Console.WriteLine("flip made: bullets lit " + Lit());
+        Console.WriteLine("flip made: bullets lit " + Scenes.Lit());
         person.rigidbody.velocity = new Vector3(0, -10, 0);
         Host.Trigger(person, GameObject.Find("Floor"));
-        Console.WriteLine("floor landing: velocity " + person.rigidbody.velocity + ", bullets lit " + Lit());
+        Console.WriteLine("floor landing: velocity " + person.rigidbody.velocity + ", bullets lit " + Scenes.Lit());
         Host.Play(1);
         Console.WriteLine("timer shows " + Scenes.Drawn(GameObject.Find("Minutes")) + ":" + Scenes.Drawn(GameObject.Find("Seconds")));
         Host.Trigger(person, GameObject.Find("Portal"));
@@ -45,9 +45,6 @@ public static class Program
         Host.Tap(GameObject.Find("guiButtonNext"));
         Step("5. Next level tapped");
     }
-
-    private static int Lit() =>
-        GameObject.Find("GUI_PowerJump").transform.Cast<Transform>().Count(t => t.guiTexture.texture == Scenes.Active);
 
     private static void Step(string title)
     {

@@ -78,6 +78,10 @@ public static class Scenes
     public static string Drawn(GameObject go) => string.Concat(go.transform.Cast<Transform>().Where(t => t)
         .Select(t => t.GetComponent<SpriteRenderer>() ? t.GetComponent<SpriteRenderer>().sprite.name : t.guiTexture.texture.name.Substring(5)));
 
+    /// <summary>How many power-jump bullets of a level show lit.</summary>
+    public static int Lit() =>
+        GameObject.Find("GUI_PowerJump").transform.Cast<Transform>().Count(t => t.guiTexture.texture == Active);
+
     public static GameObject Camera(float x = 0, float y = 0)
     {
         var cam = Obj("Main Camera", x, y);

@@ -34,7 +34,7 @@ public abstract class GameTest
     }
 
     protected static GameObject Person => Find("Person");
-    protected static Vector2 Screen(float x, float y) => new Vector2(x * UnityEngine.Screen.width, y * UnityEngine.Screen.height);
+    protected static Vector2 ScreenAt(float x, float y) => new Vector2(x * UnityEngine.Screen.width, y * UnityEngine.Screen.height);
 
     /// <summary>The player lands on the floor falling at 10; gives its vertical speed after.</summary>
     protected static float Land()

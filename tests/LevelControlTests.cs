@@ -66,7 +66,7 @@ public class LevelControlTests : GameTest
         Assert.Equal(seconds, Scenes.Drawn(Find("Seconds")));
         Tap("guiButtonContinue");
         Assert.Equal((1f, 0f, false), (Time.timeScale, Find("GUI").transform.position.y, (bool)Find("PAUSE(Clone)")));
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(1.1f);
         Assert.True(Person.rigidbody.angularVelocity.z > 0);
         Assert.NotEqual(seconds, Scenes.Drawn(Find("Seconds")));
@@ -100,7 +100,7 @@ public class LevelControlTests : GameTest
         Host.Play(5);
         var camera = Find("Main Camera").transform;
         Assert.Equal((0.2f, 90f, -190f), (Time.timeScale, camera.position.y, camera.position.z));
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(0.5f);
         Assert.Equal(0f, Person.rigidbody.angularVelocity.z);
         Host.Frame(Host.Touch(press, TouchPhase.Ended));

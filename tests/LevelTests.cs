@@ -1,11 +1,10 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // Jobs 24-35: playing a level.
 public class LevelTests : GameTest
 {
-    private static int Lit => Find("GUI_PowerJump").transform.Cast<Transform>().Count(t => t.guiTexture.texture == Scenes.Active);
+    private static int Lit => Scenes.Lit();
     private static Texture HigherTexture => Find("GUIButton_Higher").guiTexture.texture;
     private static float RestartY => Find("b_Restart").transform.position.y;
 
@@ -64,15 +63,15 @@ public class LevelTests : GameTest
     {
         Play();
         var body = Person.rigidbody;
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.True(body.angularVelocity.z > 0);
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Ended));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Ended));
         float spin = body.angularVelocity.z;
-        Host.Frame(Host.Touch(Screen(0.2f, 0.8f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.8f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.Equal(spin, body.angularVelocity.z);
-        Host.Frame(Host.Touch(Screen(0.8f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.True(body.angularVelocity.z < spin);
     }
@@ -103,7 +102,7 @@ public class LevelTests : GameTest
         Host.Trigger(Person, spike);
         Assert.Equal((-0.13f, Scenes.Zero, true), (RestartY, Person.transform.GetChild(0).renderer.materials[1].mainTexture, Find("ParticlesDie").GetComponent<ParticleSystem>().isPlaying));
         Assert.Equal(-10f, Land());
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.Equal(0f, Person.rigidbody.angularVelocity.z);
         Play();
@@ -119,10 +118,10 @@ public class LevelTests : GameTest
         try
         {
             Play();
-            Host.Frame(Host.Touch(Screen(0.8f, 0.3f), TouchPhase.Began));
+            Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Began));
             Host.Play(0.1f);
             Assert.True(Person.rigidbody.angularVelocity.z < 0);
-            Host.Frame(Host.Touch(Screen(0.8f, 0.3f), TouchPhase.Ended));
+            Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Ended));
             Flip();
             Assert.Equal(4, Lit);
             Land();
@@ -160,9 +159,9 @@ public class LevelTests : GameTest
             pj.AddComponent<touchButtonPJTexture>();
             pj.AddComponent<onClick_loadLevel>().lvlNum = 5;
         });
-        Host.Frame(Host.Touch(Screen(0.9f, 0.5f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Began));
         Assert.Equal(1f, Find("GUIButton_Higher").guiTexture.color.g);
-        Host.Frame(Host.Touch(Screen(0.9f, 0.5f), TouchPhase.Ended));
+        Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Ended));
         Assert.Equal("s5", Scene);
     }
 
@@ -231,7 +230,7 @@ public class LevelTests : GameTest
         Assert.False(Find("PortalShield").collider.enabled);
         Assert.True(Find("PortalShield").transform.position.y > 0);
         var camera = Find("Main Camera").transform.position;
-        Host.Frame(Host.Touch(Screen(0.2f, 0.3f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(1);
         Assert.Equal(camera.x, Find("Main Camera").transform.position.x);
         Assert.Equal(0f, Person.rigidbody.angularVelocity.z);
