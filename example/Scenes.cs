@@ -84,7 +84,7 @@ public static class Scenes
 
     public static GameObject Camera(float x = 0, float y = 0)
     {
-        var cam = Obj("Main Camera", x, y);
+        var cam = Obj("Main Camera");
         cam.transform.position = new Vector3(x, y, -10);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();

@@ -51,7 +51,6 @@ namespace UnityEngine
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { angularVelocity += Change(torque, mode); sleeping = false; }
         public bool IsSleeping() => sleeping;
         public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
-        public void WakeUp() => sleeping = false;
 
         private Vector3 Change(Vector3 f, ForceMode mode) =>
             mode == ForceMode.Impulse ? f / mass : mode == ForceMode.VelocityChange ? f
@@ -60,7 +59,7 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true, isTrigger;
+        public bool enabled = true;
     }
 
     public class BoxCollider : Collider { }
@@ -85,7 +84,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
+        // Always orthographic.
         public float orthographicSize = 5, nearClipPlane = 0.3f;
         public float aspect => (float)Screen.width / Screen.height;
 

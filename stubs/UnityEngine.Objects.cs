@@ -65,7 +65,6 @@ namespace UnityEngine
 
         // The old property: reads whether the object is active in the scene, writes its own state.
         public bool active { get => activeInHierarchy; set => Host.SetActive(this, value, false); }
-        public void SetActive(bool value) => Host.SetActive(this, value, false);
         public void SetActiveRecursively(bool value) => Host.SetActive(this, value, true);
 
         public Component GetComponent(Type type) => components.Find(c => !c.destroyed && type.IsInstanceOfType(c));
@@ -134,7 +133,6 @@ namespace UnityEngine
                 Host.Parented(gameObject);
             }
         }
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Vector3 position
         {
