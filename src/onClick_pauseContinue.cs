@@ -21,8 +21,7 @@ public class onClick_pauseContinue : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Resumes from pause: restores time, moves the GUI back to y = 0, lets the person move and
-	/// restarts the timer.
+	/// Resumes from pause: restores time, moves the GUI back to y = 0 and lets the person move.
 	/// </summary>
 	public virtual void touch()
 	{
@@ -32,7 +31,6 @@ public class onClick_pauseContinue : MonoBehaviour
 		tempPos.y = newPos;
 		GameObject.Find("GUI").transform.position = tempPos;
 		this.person.SendMessage("setFlagPersonCanMove", true);
-		GameObject.Find("Minutes").SendMessage("timer");
 		// Destroys the whole pause panel, this button included, so it must be a child of that
 		// panel.
 		UnityEngine.Object.Destroy(this.transform.parent.gameObject);

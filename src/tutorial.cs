@@ -19,9 +19,6 @@ public class tutorial : UnityEngine.MonoBehaviour
     {
         UnityEngine.Time.timeScale = 1;
         gui.SetActiveRecursively(true);
-        // Starts the countdown coroutine on the Minutes object, which is expected to carry the
-        // Timer.
-        UnityEngine.GameObject.Find("Minutes").SendMessage("timer");
         // The tutorial removes itself so it can only resume play once.
         UnityEngine.Object.Destroy(gameObject);
     }

@@ -48,14 +48,22 @@ public class LevelTests : GameTest
     [Fact]
     public void Timer_counts_down_from_the_level_time_and_stops_on_request()
     {
+        PlayerPrefs.SetInt("s1Tutorial", 1);
         Load("s1");
         Tap("TapToContinue");
+        Host.Play(0.6f);
+        Tap("Tutorial(Clone)");
         Assert.Equal(("1", "30"), (Scenes.Drawn(Find("Minutes")), Scenes.Drawn(Find("Seconds"))));
-        Host.Play(1);
-        Assert.Equal(("1", "29"), (Scenes.Drawn(Find("Minutes")), Scenes.Drawn(Find("Seconds"))));
+        Host.Play(3);
+        Assert.Equal(("1", "27"), (Scenes.Drawn(Find("Minutes")), Scenes.Drawn(Find("Seconds"))));
+        Tap("guiButtonPause");
+        Host.Play(2);
+        Tap("guiButtonContinue");
+        Host.Play(4);
+        Assert.Equal("23", Scenes.Drawn(Find("Seconds")));
         Find("Minutes").SendMessage("stopTimer");
         Host.Play(2);
-        Assert.Equal("29", Scenes.Drawn(Find("Seconds")));
+        Assert.Equal("23", Scenes.Drawn(Find("Seconds")));
     }
 
     [Fact]
