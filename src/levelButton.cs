@@ -65,6 +65,11 @@ public class levelButton : UnityEngine.MonoBehaviour
         }
     }
     
+    public void Start()
+    {
+        setButState();
+    }
+    
     public void Update()
     {
     }

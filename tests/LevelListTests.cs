@@ -125,7 +125,6 @@ public class LevelListTests : GameTest
         Assert.Equal("digit7_", seven.GetChild(1).guiTexture.texture.name);
         Assert.Null(seven.GetChild(2).guiTexture.texture);
         Assert.Equal("digit42_", Find("b42").transform.GetChild(0).guiTexture.texture.name);
-        Find("b7").SendMessage("setButState");
         Tap("b7");
         Assert.Equal(("test", 0.2f), (Scene, Find("b7").guiTexture.color.a));
         Tap("b42");
