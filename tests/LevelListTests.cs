@@ -69,7 +69,7 @@ public class LevelListTests : GameTest
         EncryptedPlayerPrefs.SetInt("_ZEDS_", 2);
         EncryptedPlayerPrefs.SetInt("_FIRSTLAUNCH_", 1);
         Load("sAllLevels");
-        Find("guiButtonBuyLevel").SendMessage("setLvlNum", 12);
+        Tap("level12");
         Tap("guiButtonBuyLevel");
         Assert.Equal(("sBuyCoins", 2, 0), (Scene, Coins, EncryptedPlayerPrefs.GetInt("_lvlBOUGHT_12")));
     }
@@ -210,11 +210,11 @@ public class LevelListTests : GameTest
     [Fact]
     public void Loading_screen_moves_the_menus_away_and_back()
     {
-        Bare(() => { Scenes.Obj("NEWSPRITEGUI1"); Scenes.Obj("GROUPS", 0, 3); });
+        Bare(() => { Scenes.Obj("NEWSPRITEGUI1", 0, -2); Scenes.Obj("GROUPS", 0, 3); });
         var managers = Find("Managers");
         managers.SendMessage("loading");
         Assert.Equal((0.5f, 100f, 100f), (Find("LoadingScreen(Clone)").transform.position.y, Find("NEWSPRITEGUI1").transform.position.y, Find("GROUPS").transform.position.y));
         managers.SendMessage("hideShowNEWSPRITEGUI", false);
-        Assert.Equal((0f, 3f), (Find("NEWSPRITEGUI1").transform.position.y, Find("GROUPS").transform.position.y));
+        Assert.Equal((-2f, 3f), (Find("NEWSPRITEGUI1").transform.position.y, Find("GROUPS").transform.position.y));
     }
 }

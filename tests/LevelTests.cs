@@ -94,7 +94,8 @@ public class LevelTests : GameTest
         Assert.Equal((3, true), (Lit, Person.GetComponent<AudioSource>().isPlaying));
         Person.SendMessage("setNumOfPowerJumps", 13);
         Flip();
-        Assert.Equal(13, Lit);
+        Land();
+        Assert.Equal(12, Lit);
         Person.SendMessage("setNumOfPowerJumps", 1);
         Land();
         Assert.Equal((0, Scenes.Zero), (Lit, HigherTexture));
@@ -224,6 +225,7 @@ public class LevelTests : GameTest
         PlayerPrefs.SetInt("s2", -1);
         Play();
         Host.Trigger(Scenes.Obj("Rock").AddComponent<BoxCollider>().gameObject, Find("Portal"));
+        Host.Frame();
         Assert.Null(Find("FINISH(Clone)"));
         Host.Trigger(Person, Find("Portal"));
         Host.Frame();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 36 and 38: moving scenery and touch input.
+// Jobs 36-38: moving scenery, the ship and touch input.
 public class SceneryTests : GameTest
 {
     [Fact]

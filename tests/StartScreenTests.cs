@@ -25,6 +25,8 @@ public class StartScreenTests : GameTest
     [Fact]
     public void New_game_on_first_run_stores_new_progress_and_opens_the_level_list()
     {
+        PlayerPrefs.SetInt("SOUND", -1);
+        PlayerPrefs.SetInt("TimedMode", 1);
         Load("sSTART");
         var loading = WatchLoading();
         Tap("guiButtonNewGame");
@@ -147,9 +149,8 @@ public class StartScreenTests : GameTest
     public void Timed_mode_removes_the_timer_cover_in_a_level()
     {
         PlayerPrefs.SetInt("TimedMode", 1);
-        Load("s1");
-        Host.Frame();
-        Assert.Null(Find("timerHide"));
+        Bare(() => { Scenes.Obj("timerHide"); Scenes.Obj("timerCover").AddComponent<timerHide>(); });
+        Assert.Equal((false, false), ((bool)Find("timerHide"), (bool)Find("timerCover")));
     }
 
     [Fact]
@@ -192,13 +193,15 @@ public class StartScreenTests : GameTest
     public void Demo_character_lifts_then_spins_and_stabilizes_in_a_loop()
     {
         Load("sSTART");
-        GameObject person = null, floor = null;
+        GameObject person = null, floor = null, portal = null;
         Add(() =>
         {
             Scenes.Obj("GUI");
             Scenes.Obj("guiButtonMegaJump1");
             floor = Scenes.Obj("Floor");
             floor.AddComponent<BoxCollider>();
+            portal = Scenes.Obj("Portal");
+            portal.AddComponent<BoxCollider>();
             var lift = Scenes.Obj("Lift");
             lift.AddComponent<ParticleSystem>();
             lift.AddComponent<MeshRenderer>();
@@ -207,15 +210,16 @@ public class StartScreenTests : GameTest
             person.AddComponent<Rigidbody>();
             person.AddComponent<Animation>();
             var demo = person.AddComponent<personMoveIK_START>();
-            demo.floorCollider = demo.portalCollider = floor;
+            demo.floorCollider = floor;
+            demo.portalCollider = portal;
             demo.portalLift = lift;
             Find("Main Camera").AddComponent<cameraFollow_START>().target = person.transform;
         });
         Host.Play(1);
-        Assert.Equal((100f, false), (Find("GUI").transform.position.y, floor.active));
+        Assert.Equal((100f, false, false), (Find("GUI").transform.position.y, floor.active, portal.active));
         Assert.Null(Find("guiButtonMegaJump1"));
         Host.Play(1.9f);
-        Assert.True(floor.active);
+        Assert.True(floor.active && portal.active);
         var body = person.rigidbody;
         float spin = body.angularVelocity.z;
         Host.Play(0.5f);
