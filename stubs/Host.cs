@@ -31,7 +31,7 @@ namespace UnityEngine
         /// <summary>Called at a frame's end just before a level load clears the scene.</summary>
         public static Action BeforeLoad;
         public static IReadOnlyDictionary<string, object> Prefs => PlayerPrefs.values;
-        public static float FrameTime = 0.02f;
+        internal static float FrameTime = 0.02f;
 
         public static void Reset()
         {
@@ -151,8 +151,8 @@ namespace UnityEngine
         /// <summary>The physics engine's call when two objects collide.</summary>
         public static void Collide(GameObject a, GameObject b)
         {
-            Send(a, "OnCollisionEnter", true, new Collision { gameObject = b, collider = b.collider }, true);
-            Send(b, "OnCollisionEnter", true, new Collision { gameObject = a, collider = a.collider }, true);
+            Send(a, "OnCollisionEnter", true, new Collision { gameObject = b }, true);
+            Send(b, "OnCollisionEnter", true, new Collision { gameObject = a }, true);
         }
 
         internal static void Register(GameObject go) => scene.Add(go);

@@ -25,7 +25,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material[] materials = { new Material() };
         public Material material { get => materials[0]; set => materials[0] = value; }
     }
@@ -41,7 +40,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1, drag, angularDrag = 0.05f;
+        public float drag, angularDrag = 0.05f;
         public bool useGravity = true;
         private bool sleeping;
 
@@ -50,11 +49,10 @@ namespace UnityEngine
         public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.TransformDirection(force), mode);
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { angularVelocity += Change(torque, mode); sleeping = false; }
         public bool IsSleeping() => sleeping;
-        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
+        public void Sleep() { sleeping = true; velocity = angularVelocity = new Vector3(); }
 
         private Vector3 Change(Vector3 f, ForceMode mode) =>
-            mode == ForceMode.Impulse ? f / mass : mode == ForceMode.VelocityChange ? f
-            : mode == ForceMode.Acceleration ? f * Time.fixedDeltaTime : f * Time.fixedDeltaTime / mass;
+            mode == ForceMode.Impulse ? f : f * Time.fixedDeltaTime;
     }
 
     public class Collider : Component
@@ -79,14 +77,14 @@ namespace UnityEngine
     public class Collision
     {
         public GameObject gameObject;
-        public Collider collider;
     }
 
     public class Camera : Behaviour
     {
         // Always orthographic.
-        public float orthographicSize = 5, nearClipPlane = 0.3f;
-        public float aspect => (float)Screen.width / Screen.height;
+        public float nearClipPlane = 0.3f;
+        internal float orthographicSize = 5;
+        internal float aspect => (float)Screen.width / Screen.height;
 
         public static Camera main => Host.MainCamera();
         public static Camera mainCamera => main;
@@ -141,8 +139,7 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         [NonSerialized] private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string playing;
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState();
-        public bool Play(string animation) { playing = animation; return true; }
+        public bool Play(string animation) => true;
     }
 }

@@ -43,7 +43,6 @@ namespace UnityEngine
         internal bool activeSelf = true, kept, isPrefab;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -94,12 +93,10 @@ namespace UnityEngine
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
         public override string name { get => owner.name; set => owner.name = value; }
-        public string tag { get => owner.tag; set => owner.tag = value; }
         public bool active { get => owner.active; set => owner.active = value; }
         public Renderer renderer => owner.renderer;
         public Rigidbody rigidbody => owner.rigidbody;
         public Animation animation => owner.animation;
-        public Camera camera => owner.camera;
         public Collider collider => owner.collider;
         public Collider2D collider2D => owner.collider2D;
         public GUITexture guiTexture => owner.guiTexture;
@@ -117,7 +114,6 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         private Vector3 localAngles;
-        public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
         {
@@ -150,7 +146,7 @@ namespace UnityEngine
             set => localEulerAngles = parent == null ? value : value - parent.eulerAngles;
         }
         public Vector3 up => Mathf.Turn(eulerAngles, Vector3.up);
-        public Vector3 TransformDirection(Vector3 direction) => Mathf.Turn(eulerAngles, direction);
+        internal Vector3 TransformDirection(Vector3 direction) => Mathf.Turn(eulerAngles, direction);
 
         // Turns about the object's axes by adding to its angles (the scripts turn about one axis).
         public void Rotate(Vector3 eulers) => localEulerAngles = localAngles + eulers;

@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static float frameDelta, now;
         internal static bool inFixedStep;
         public static float timeScale = 1;
-        public static float fixedDeltaTime = 0.02f;
+        internal static float fixedDeltaTime = 0.02f;
         public static float deltaTime => inFixedStep ? fixedDeltaTime : frameDelta;
         public static float time => now;
     }
