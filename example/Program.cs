@@ -27,18 +27,12 @@ public static class Program
         Host.Play(0.6f);
         Host.Tap(GameObject.Find("Tutorial(Clone)"));
         Host.Play(2);
-        var person = GameObject.Find("Person");
-        person.transform.eulerAngles = new Vector3(0, 0, 60);
-        Host.Frame();
-        person.transform.eulerAngles = new Vector3(0, 0, 340);
-        Host.Frame();
+        Scenes.Flip();
         Console.WriteLine("flip made: bullets lit " + Scenes.Lit());
-        person.rigidbody.velocity = new Vector3(0, -10, 0);
-        Host.Trigger(person, GameObject.Find("Floor"));
-        Console.WriteLine("floor landing: velocity " + person.rigidbody.velocity + ", bullets lit " + Scenes.Lit());
+        Console.WriteLine("floor landing: upward speed " + Scenes.Land() + ", bullets lit " + Scenes.Lit());
         Host.Play(1);
         Console.WriteLine("timer shows " + Scenes.Drawn(GameObject.Find("Minutes")) + ":" + Scenes.Drawn(GameObject.Find("Seconds")));
-        Host.Trigger(person, GameObject.Find("Portal"));
+        Host.Trigger(GameObject.Find("Person"), GameObject.Find("Portal"));
         Host.Play(5);
         Step("4. level played: tap to continue, tutorial, a flip, a landing, the portal");
 

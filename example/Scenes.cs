@@ -82,10 +82,29 @@ public static class Scenes
     public static int Lit() =>
         GameObject.Find("GUI_PowerJump").transform.Cast<Transform>().Count(t => t.guiTexture.texture == Active);
 
-    public static GameObject Camera(float x = 0, float y = 0)
+    /// <summary>The player turns a level's person upright and round past it, one frame each: a flip.</summary>
+    public static void Flip()
+    {
+        var person = GameObject.Find("Person");
+        person.transform.eulerAngles = new Vector3(0, 0, 60);
+        Host.Frame();
+        person.transform.eulerAngles = new Vector3(0, 0, 340);
+        Host.Frame();
+    }
+
+    /// <summary>The person lands on the floor falling at 10; gives its vertical speed after.</summary>
+    public static float Land()
+    {
+        var person = GameObject.Find("Person");
+        person.rigidbody.velocity = new Vector3(0, -10, 0);
+        Host.Trigger(person, GameObject.Find("Floor"));
+        return person.rigidbody.velocity.y;
+    }
+
+    public static GameObject Camera()
     {
         var cam = Obj("Main Camera");
-        cam.transform.position = new Vector3(x, y, -10);
+        cam.transform.position = new Vector3(0, 0, -10);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         return cam;

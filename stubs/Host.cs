@@ -105,8 +105,7 @@ namespace UnityEngine
                 if (obj is GameObject go) DestroyNow(go);
                 else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
             }
-            if (levelToLoad != null) BeforeLoad?.Invoke();
-            if (levelToLoad != null) { var name = levelToLoad; levelToLoad = null; LoadScene(name); }
+            if (levelToLoad != null) { BeforeLoad?.Invoke(); var name = levelToLoad; levelToLoad = null; LoadScene(name); }
             Input.current = new Touch[0]; Input.keyDown = KeyCode.None;
         }
 

@@ -138,7 +138,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles
         {
             get => localAngles;
-            set => localAngles = new Vector3(Mathf.Angle360(value.x), Mathf.Angle360(value.y), Mathf.Angle360(value.z));
+            set => localAngles = Angles(value);
         }
         public Vector3 eulerAngles
         {

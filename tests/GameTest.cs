@@ -36,14 +36,6 @@ public abstract class GameTest
     protected static GameObject Person => Find("Person");
     protected static Vector2 ScreenAt(float x, float y) => new Vector2(x * UnityEngine.Screen.width, y * UnityEngine.Screen.height);
 
-    /// <summary>The player lands on the floor falling at 10; gives its vertical speed after.</summary>
-    protected static float Land()
-    {
-        Person.rigidbody.velocity = new Vector3(0, -10, 0);
-        Host.Trigger(Person, Find("Floor"));
-        return Person.rigidbody.velocity.y;
-    }
-
     /// <summary>Gives the loading screen's height as the last level load began.</summary>
     protected static Func<float> WatchLoading()
     {

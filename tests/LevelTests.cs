@@ -8,14 +8,6 @@ public class LevelTests : GameTest
     private static Texture HigherTexture => Find("GUIButton_Higher").guiTexture.texture;
     private static float RestartY => Find("b_Restart").transform.position.y;
 
-    private static void Flip()
-    {
-        Person.transform.eulerAngles = new Vector3(0, 0, 60);
-        Host.Frame();
-        Person.transform.eulerAngles = new Vector3(0, 0, 340);
-        Host.Frame();
-    }
-
     [Fact]
     public void Level_start_shows_number_and_bullets_then_waits_for_a_tap_and_shows_the_tutorial_once()
     {
@@ -88,16 +80,16 @@ public class LevelTests : GameTest
     public void A_flip_adds_a_power_jump_up_to_13_and_a_landing_bounces_and_spends_one()
     {
         Play();
-        Flip();
+        Scenes.Flip();
         Assert.Equal((4, true), (Lit, Find("ParticlesPowerJump").GetComponent<ParticleSystem>().isPlaying));
-        Assert.Equal(-10 + 800 + 600 * (float)System.Math.Cos(20 * System.Math.PI / 180) + 390, Land(), 1);
+        Assert.Equal(-10 + 800 + 600 * (float)System.Math.Cos(20 * System.Math.PI / 180) + 390, Scenes.Land(), 1);
         Assert.Equal((3, true), (Lit, Person.GetComponent<AudioSource>().isPlaying));
         Person.SendMessage("setNumOfPowerJumps", 13);
-        Flip();
-        Land();
+        Scenes.Flip();
+        Scenes.Land();
         Assert.Equal(12, Lit);
         Person.SendMessage("setNumOfPowerJumps", 1);
-        Land();
+        Scenes.Land();
         Assert.Equal((0, Scenes.Zero), (Lit, HigherTexture));
     }
 
@@ -110,7 +102,7 @@ public class LevelTests : GameTest
         spike.AddComponent<BoxCollider>();
         Host.Trigger(Person, spike);
         Assert.Equal((-0.13f, Scenes.Zero, true), (RestartY, Person.transform.GetChild(0).renderer.materials[1].mainTexture, Find("ParticlesDie").GetComponent<ParticleSystem>().isPlaying));
-        Assert.Equal(-10f, Land());
+        Assert.Equal(-10f, Scenes.Land());
         Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.Equal(0f, Person.rigidbody.angularVelocity.z);
@@ -131,16 +123,16 @@ public class LevelTests : GameTest
             Host.Play(0.1f);
             Assert.True(Person.rigidbody.angularVelocity.z < 0);
             Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Ended));
-            Flip();
+            Scenes.Flip();
             Assert.Equal(4, Lit);
-            Land();
+            Scenes.Land();
             Assert.Equal(3, Lit);
             var spike = Scenes.Obj("spike");
             spike.tag = "die";
             spike.AddComponent<BoxCollider>();
             Host.Trigger(Person, spike);
             Assert.NotNull(Find("guiButtonRestart_"));
-            Assert.Equal(-10f, Land());
+            Assert.Equal(-10f, Scenes.Land());
         }
         finally { Scenes.Player = typeof(personMoveIK_last); }
     }
@@ -151,11 +143,11 @@ public class LevelTests : GameTest
         Play();
         Tap("GUIButton_Higher");
         Assert.Equal(Scenes.Disabled, HigherTexture);
-        Land();
+        Scenes.Land();
         Assert.Equal(3, Lit);
         Tap("GUIButton_Higher");
         Assert.Equal(Scenes.Active, HigherTexture);
-        Land();
+        Scenes.Land();
         Assert.Equal(2, Lit);
         Find("GUIButton_Higher").SendMessage("zero", 0);
         Tap("GUIButton_Higher");
@@ -191,10 +183,10 @@ public class LevelTests : GameTest
         Tap("mega1");
         Host.Frame();
         Assert.Equal((0, -5f, "0", true), (EncryptedPlayerPrefs.GetInt("_UPGRADE1_"), Find("mega1").transform.position.y, Scenes.Drawn(Find("count1")), Find("MegajumpParticles").GetComponent<ParticleSystem>().isPlaying));
-        Land();
+        Scenes.Land();
         Assert.Equal(600f, Person.rigidbody.velocity.x, 1);
         Find("mega2").SendMessage("touch");
-        Land();
+        Scenes.Land();
         Assert.Equal((0, 0f), (EncryptedPlayerPrefs.GetInt("_UPGRADE2_"), Person.rigidbody.velocity.x));
     }
 
