@@ -204,12 +204,11 @@ public class cameraFollow : MonoBehaviour
 			transform.position = Vector3.Lerp (currentPos, new Vector3 (target.position.x + xShift, target.position.y + yShift, -13.0f), i);
 			yield return null;
 		}
-		// If a zoom-out started meanwhile, following stays off. The time scale goes back to 1
-		// either way.
+		// If a zoom-out started meanwhile, following stays off and time stays slowed.
 		if (!flagIsZoomingOut) {
 			flagDoNotFollow = false;
+			Time.timeScale = 1.0f;
 		}
-		Time.timeScale = 1.0f;
 	}
 
 	public virtual void setFlagDoNotFollow ()

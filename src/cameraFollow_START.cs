@@ -55,12 +55,13 @@ public class cameraFollow_START : MonoBehaviour
 
     public virtual IEnumerator moveCameraRight ()
     {
-        // A second right shift is refused while the flag is set, and nothing here clears it, so
-        // after the first call later calls return at once.
+        // A second right shift is refused while the flag is set; a left shift clears it and ends
+        // this one, as this one ends a left shift.
         if (flagIsShiftingRight) {
             yield break;
         }
         flagIsShiftingRight = true;
+        flagIsShiftingLeft = false;
         float i = 0;
         float time = shiftTime;
         var rate = 1 / time;
@@ -80,6 +81,7 @@ public class cameraFollow_START : MonoBehaviour
             yield break;
         }
         flagIsShiftingLeft = true;
+        flagIsShiftingRight = false;
         float i = 0;
         float time = shiftTime;
         var rate = 1 / time;
@@ -190,12 +192,11 @@ public class cameraFollow_START : MonoBehaviour
             transform.position = Vector3.Lerp(currentPos, new Vector3(target.position.x + xShift, target.position.y + yShift, -13), i);
             yield return null;
         }
-        // Following resumes only if no new zoom-out started during this one.
+        // Following and normal time resume only if no new zoom-out started during this one.
         if (!flagIsZoomingOut) {
             flagDoNotFollow = false;
+            Time.timeScale = 1;
         }
-        // Normal time is restored here, even when a zoom-out interrupted the zoom-in.
-        Time.timeScale = 1;
     }
 
     public virtual void setFlagDoNotFollow ()

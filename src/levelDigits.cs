@@ -113,10 +113,9 @@ public class levelDigits : MonoBehaviour {
 	    		flagBeganOnThisTexture = false;
 	    		gameObject.SendMessage("touch");
 	    		GetComponent<SpriteRenderer>().color=Color.white;
-	    	} else if(touch.phase == TouchPhase.Stationary && flagBeganOnThisTexture)
+	    	} else if(touch.phase == TouchPhase.Canceled && flagBeganOnThisTexture) //a still finger keeps the press; a cancelled one drops it
 	    	{
 	    		flagBeganOnThisTexture = false;
-	    		gameObject.SendMessage("touch");
 	    		
 	    		GetComponent<SpriteRenderer>().color=Color.white;
 	    	}

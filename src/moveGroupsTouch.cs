@@ -38,7 +38,7 @@ public class moveGroupsTouch : MonoBehaviour
 			}
 			else if (touch.phase == TouchPhase.Moved)
 			{
-				print ("Moved group1 pos:" + group1.transform.position.x + "   flagDoneOnce: " + flagDoneOnce);
+				if (group1) print ("Moved group1 pos:" + group1.transform.position.x + "   flagDoneOnce: " + flagDoneOnce);
 				
 				// More than 100 pixels of travel counts as a swipe: starting at x 400 and reaching
 				// 250 gives 150, a left swipe.

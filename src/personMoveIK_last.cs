@@ -149,10 +149,11 @@ public class personMoveIK_last : MonoBehaviour
 	
 	public void Update() {
 
-		// Only the first touch counts, and only below 60% of the screen height, since screen y
-		// grows upward. The left half spins counterclockwise, the right half clockwise.
+		// Only the first touch counts, and it presses only below 60% of the screen height, since
+		// screen y grows upward; it lifts anywhere. The left half spins counterclockwise, the right
+		// half clockwise.
 		if (Input.touchCount > 0) {
-			if (Input.GetTouch(0).position.y < (scrHeight * 0.6f)) { 
+			if (Input.GetTouch(0).position.y < (scrHeight * 0.6f) || Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled) { 
 				TouchPhase touchPhase = Input.GetTouch(0).phase;
 				if (touchPhase == TouchPhase.Began){ 
 					if (Input.GetTouch(0).position.x < (scrWidth / 2)) {
@@ -171,14 +172,14 @@ public class personMoveIK_last : MonoBehaviour
 					}
 				}
 				else if (touchPhase == TouchPhase.Ended){ 
-					// Only the flag of the half where the touch ends is cleared, so a drag across
-					// the middle leaves the other flag set.
-					if (Input.GetTouch(0).position.x < (scrWidth / 2)) flagRotateCCW = false;
-					if (Input.GetTouch(0).position.x >= (scrWidth / 2)) flagRotateCW = false;
+					// Both flags are cleared, wherever the touch ends, since a drag across the
+					// middle sets both.
+					flagRotateCCW = false;
+					flagRotateCW = false;
 				} 
 				else if (touchPhase == TouchPhase.Canceled) { 
-					if (Input.GetTouch(0).position.x < (scrWidth / 2)) flagRotateCCW = false;
-					if (Input.GetTouch(0).position.x >= (scrWidth / 2)) flagRotateCW = false;
+					flagRotateCCW = false;
+					flagRotateCW = false;
 				}
 			}
 		}

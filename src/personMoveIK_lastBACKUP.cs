@@ -132,14 +132,13 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 			}
 	}
 	/// <summary>
-	/// Only the first touch is read, and only in the lower 60% of the screen; the left half sets
-	/// CCW and the right half CW, and lifting or cancelling clears the flag for the side where the
-	/// touch ends.
+	/// Only the first touch is read, and it presses only in the lower 60% of the screen; the left
+	/// half sets CCW and the right half CW, and lifting or cancelling anywhere clears both.
 	/// </summary>
 	public virtual void Update ()
 	{
 		if (UnityEngine.Input.touchCount > 0) {
-			if (!(UnityEngine.Input.GetTouch (0).position.y >= scrHeight * 0.6f))
+			if (!(UnityEngine.Input.GetTouch (0).position.y >= scrHeight * 0.6f) || UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Ended || UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Canceled)
 				if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Began) {
 					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
 						flagRotateCCW = true;
@@ -151,15 +150,11 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
 						flagRotateCW = true;
 				} else if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Ended) {
-					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
-						flagRotateCCW = false;
-					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
-						flagRotateCW = false;
+					flagRotateCCW = false;
+					flagRotateCW = false;
 				} else if (UnityEngine.Input.GetTouch (0).phase == UnityEngine.TouchPhase.Canceled) {
-					if (!(UnityEngine.Input.GetTouch (0).position.x >= scrWidth / 2))
-						flagRotateCCW = false;
-					if (!(UnityEngine.Input.GetTouch (0).position.x < scrWidth / 2))
-						flagRotateCW = false;
+					flagRotateCCW = false;
+					flagRotateCW = false;
 				}
 		}
 	}

@@ -91,14 +91,15 @@ public class shipMove : MonoBehaviour {
 		}
 		
 		if (Input.GetTouch(0).phase == TouchPhase.Ended) {
-			// The side is taken from where the finger lifts, not where it went down.
-			if (Input.GetTouch(0).position.x < scrWidth/2) {
+			// A side's turn and trail stop if the finger lifts on that side or that turn is still
+			// on, so a drag across the middle stops both.
+			if (Input.GetTouch(0).position.x < scrWidth/2 || flagRotateCCW) {
 				flagTrailEmitted = false;
 				flagRotateCCW = false;
 				stopRotation (false);
 				stopTrail ("right");
 			}
-			if (Input.GetTouch(0).position.x >= scrWidth/2) {
+			if (Input.GetTouch(0).position.x >= scrWidth/2 || flagRotateCW) {
 				flagTrailEmitted = false;
 				flagRotateCW = false;
 				stopRotation (true);
@@ -107,13 +108,13 @@ public class shipMove : MonoBehaviour {
 		}
 		
 		if (Input.GetTouch(0).phase == TouchPhase.Canceled) {
-			if (Input.GetTouch(0).position.x < scrWidth/2) {
+			if (Input.GetTouch(0).position.x < scrWidth/2 || flagRotateCCW) {
 				flagTrailEmitted = false;
 				flagRotateCCW = false;
 				stopRotation (false);
 				stopTrail ("right");
 			}
-			if (Input.GetTouch(0).position.x >= scrWidth/2) {
+			if (Input.GetTouch(0).position.x >= scrWidth/2 || flagRotateCW) {
 				flagTrailEmitted = false;
 				flagRotateCW = false;
 				stopRotation (true);

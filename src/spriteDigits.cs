@@ -38,6 +38,13 @@ public class spriteDigits : UnityEngine.MonoBehaviour
                 localPosition.x = digit.transform.localPosition.x - (length - 1f) * (spacing / 2);
                 digit.transform.localPosition = localPosition;
             }
+            // Right alignment shifts by the whole span, so the last digit sits at this object.
+            if (alignRight)
+            {
+                UnityEngine.Vector3 localPosition = digit.transform.localPosition;
+                localPosition.x = digit.transform.localPosition.x - (length - 1f) * spacing;
+                digit.transform.localPosition = localPosition;
+            }
             index++;
             // The digit value indexes digitSprites, so the array needs entries 0–9.
             digitValue = UnityScript.Lang.UnityBuiltins.parseInt(character);

@@ -21,8 +21,10 @@ public class touchButton : UnityEngine.MonoBehaviour
         }
         else
         {
-            // Dragging off the button dims it but keeps the flag, so sliding back and releasing
-            // still fires.
+            // A press that begins elsewhere clears the flag. Dragging off the button dims it but
+            // keeps the flag, so sliding back and releasing still fires.
+            if (_touch.phase == UnityEngine.TouchPhase.Began)
+                flagBeganOnThisTexture = false;
             if (_touch.phase == UnityEngine.TouchPhase.Moved && !guiTexture.HitTest(_touch.position))
                 guiTexture.color = new UnityEngine.Color(guiTexture.color.r, 0.5f, guiTexture.color.b, guiTexture.color.a);
             else if (_touch.phase == UnityEngine.TouchPhase.Ended && guiTexture.HitTest(_touch.position) &&

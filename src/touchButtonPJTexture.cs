@@ -28,8 +28,10 @@ public class touchButtonPJTexture : UnityEngine.MonoBehaviour
         }
         else
         {
-            // Leaving the hit area dims both images, but the began flag stays set, so returning
-            // and releasing still sends touch.
+            // A press that begins elsewhere clears the began flag. Leaving the hit area dims both
+            // images, but the flag stays set, so returning and releasing still sends touch.
+            if (_touch.phase == UnityEngine.TouchPhase.Began)
+                flagBeganOnThisTexture = false;
             if (_touch.phase == UnityEngine.TouchPhase.Moved && !guiTexture.HitTest(_touch.position))
             {
                 guiJumpIMG.guiTexture.color = new UnityEngine.Color(guiJumpIMG.guiTexture.color.r, 0.5f,

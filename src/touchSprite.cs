@@ -56,7 +56,6 @@ public class touchSprite : UnityEngine.MonoBehaviour
             else if (_touch.phase == UnityEngine.TouchPhase.Canceled && flagBeganOnThisTexture)
             {
                 flagBeganOnThisTexture = false;
-                gameObject.SendMessage("touch");
                 ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color =
                     UnityEngine.Color.white;
             }

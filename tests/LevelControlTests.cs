@@ -104,8 +104,15 @@ public class LevelControlTests : GameTest
         Host.Play(0.5f);
         Assert.Equal(0f, Person.rigidbody.angularVelocity.z);
         Host.Frame(Host.Touch(press, TouchPhase.Ended));
+        Host.Frame();
+        Host.Frame(Host.Touch(Host.ScreenPointOf(Find("zoom")), TouchPhase.Began));
+        Host.Play(1.1f);
+        Assert.Equal(0.2f, Time.timeScale);
+        Host.Frame(Host.Touch(press, TouchPhase.Ended));
         Host.Play(1.1f);
         Assert.Equal((1f, -13f, Person.transform.position.y), (Time.timeScale, camera.position.z, camera.position.y));
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.3f), TouchPhase.Began));
+        Host.Play(0.1f);
         Assert.True(Person.rigidbody.angularVelocity.z > 0);
     }
 

@@ -29,6 +29,12 @@ public class LevelListTests : GameTest
         Tap("level4");
         Assert.Equal("sAllLevels", Scene);
         Assert.Equal(0.2f, Alpha("level4"));
+        var on = Host.ScreenPointOf(Find("level3"));
+        Host.Frame(Host.Touch(on, TouchPhase.Began));
+        Host.Frame(Host.Touch(on, TouchPhase.Stationary));
+        Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Moved));
+        Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Ended));
+        Assert.Equal("sAllLevels", Scene);
         var loading = WatchLoading();
         Tap("level3");
         Assert.Equal(("s3", 0.5f), (Scene, loading()));

@@ -74,6 +74,10 @@ public class LevelTests : GameTest
         Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Began));
         Host.Play(0.1f);
         Assert.True(body.angularVelocity.z < spin);
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.8f), TouchPhase.Ended));
+        spin = body.angularVelocity.z;
+        Host.Play(0.1f);
+        Assert.Equal(spin, body.angularVelocity.z);
     }
 
     [Fact]
@@ -122,7 +126,10 @@ public class LevelTests : GameTest
             Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Began));
             Host.Play(0.1f);
             Assert.True(Person.rigidbody.angularVelocity.z < 0);
-            Host.Frame(Host.Touch(ScreenAt(0.8f, 0.3f), TouchPhase.Ended));
+            Host.Frame(Host.Touch(ScreenAt(0.2f, 0.8f), TouchPhase.Ended));
+            float spin = Person.rigidbody.angularVelocity.z;
+            Host.Play(0.1f);
+            Assert.Equal(spin, Person.rigidbody.angularVelocity.z);
             Scenes.Flip();
             Assert.Equal(4, Lit);
             Scenes.Land();
@@ -160,6 +167,11 @@ public class LevelTests : GameTest
             pj.AddComponent<touchButtonPJTexture>();
             pj.AddComponent<onClick_loadLevel>().lvlNum = 5;
         });
+        Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.5f, 0.8f), TouchPhase.Ended));
+        Host.Frame(Host.Touch(ScreenAt(0.5f, 0.8f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Ended));
+        Assert.Equal("s1", Scene);
         Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Began));
         Assert.Equal(1f, Find("GUIButton_Higher").guiTexture.color.g);
         Host.Frame(Host.Touch(ScreenAt(0.9f, 0.5f), TouchPhase.Ended));

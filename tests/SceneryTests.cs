@@ -111,6 +111,8 @@ public class SceneryTests : GameTest
     {
         Bare(() => Scenes.GuiButton<onClick_loadLevel>("button", 0.5f, 0.5f).GetComponent<onClick_loadLevel>().lvlNum = 8);
         var on = Host.ScreenPointOf(Find("button"));
+        Host.Frame(Host.Touch(on, TouchPhase.Began));
+        Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Ended));
         Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Began));
         Host.Frame(Host.Touch(on, TouchPhase.Ended));
         Assert.Equal("test", Scene);
@@ -139,6 +141,11 @@ public class SceneryTests : GameTest
         Host.Frame(Host.Touch(on, TouchPhase.Began));
         Assert.Equal(0.2f, Time.timeScale);
         Host.Frame(Host.Touch(on, TouchPhase.Ended));
+        Host.Play(1.1f);
+        Assert.Equal(1f, Time.timeScale);
+        Host.Frame(Host.Touch(on, TouchPhase.Began));
+        Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Moved));
+        Host.Frame(Host.Touch(new Vector2(10, 10), TouchPhase.Ended));
         Host.Play(1.1f);
         Assert.Equal(1f, Time.timeScale);
     }
@@ -170,6 +177,12 @@ public class SceneryTests : GameTest
         Host.Frame(Host.Touch(ScreenAt(0.8f, 0.5f), TouchPhase.Ended));
         Assert.False(left.isPlaying);
         Assert.True(ship.rigidbody.velocity.y > 0 && ship.rigidbody.velocity.x < 0);
+        Host.Frame(Host.Touch(ScreenAt(0.2f, 0.5f), TouchPhase.Began));
+        Host.Frame(Host.Touch(ScreenAt(0.8f, 0.5f), TouchPhase.Moved));
+        Host.Frame(Host.Touch(ScreenAt(0.8f, 0.5f), TouchPhase.Ended));
+        turned = ship.transform.eulerAngles.z;
+        Host.Play(0.2f);
+        Assert.Equal((false, turned), (right.isPlaying, ship.transform.eulerAngles.z));
         ship.SendMessage("setFlagAllowControl", false);
         var velocity = ship.rigidbody.velocity;
         Host.Frame(Host.Touch(ScreenAt(0.2f, 0.5f), TouchPhase.Began));
