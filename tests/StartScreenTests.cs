@@ -233,12 +233,16 @@ public class StartScreenTests : GameTest
         Assert.True(body.angularVelocity.z < spin - 5);
         Assert.Equal(2f, Find("Main Camera").transform.position.x);
         var camera = Find("Main Camera").GetComponent<cameraFollow_START>();
-        foreach (var (shift, to) in new[] { ("moveCameraRight", 0f), ("moveCameraLeft", 0f), ("moveCameraRight", 1.5f), ("moveCameraLeft", -1.5f) })
-        {
-            camera.SendMessage(shift);
-            Host.Play(to == 0 ? 1 : 5.1f);
-            if (to != 0) Assert.Equal(to, camera.xShift, 3);
-        }
+        camera.SendMessage("moveCameraRight");
+        Host.Play(1);
+        camera.SendMessage("moveCameraLeft");
+        Host.Play(1);
+        camera.SendMessage("moveCameraRight");
+        Host.Play(5.1f);
+        Assert.Equal(1.5f, camera.xShift, 3);
+        camera.SendMessage("moveCameraLeft");
+        Host.Play(5.1f);
+        Assert.Equal(-1.5f, camera.xShift, 3);
         foreach (var zoomOut in new[] { true, false, true }) { camera.SendMessage("zoomManage", zoomOut); Host.Frame(); }
         Host.Play(1.1f);
         Assert.Equal(0.2f, Time.timeScale);
