@@ -23,7 +23,7 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 		{
 			// Level keys "s1".."s100" set to -1, then s1 to 0, leaving only the first level open.
 			for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
-				UnityEngine.PlayerPrefs.SetInt (Boo.Lang.Runtime.RuntimeServices.op_Addition ("s", levelIndex), - 1);
+				UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
 			}
 		}
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);
@@ -41,7 +41,7 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 	{
 		{
 			for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
-				UnityEngine.PlayerPrefs.SetInt (Boo.Lang.Runtime.RuntimeServices.op_Addition ("s", levelIndex), - 1);
+				UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
 			}
 		}
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);

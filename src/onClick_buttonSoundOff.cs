@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Mirror of onClick_buttonSound: shows the sound-off button and turns sound back on, swapping with
@@ -18,7 +17,7 @@ public class onClick_buttonSoundOff : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		print(RuntimeServices.op_Addition("SOUND is: ", PlayerPrefs.GetInt("SOUND")));
+		print("SOUND is: " + PlayerPrefs.GetInt("SOUND"));
 		// A missing key reads as 0 and becomes 1, so the default is sound on.
 		if (PlayerPrefs.GetInt("SOUND") == 0)
 		{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class onClick_buttonTimedModeOff : MonoBehaviour
@@ -40,7 +39,7 @@ public class onClick_buttonTimedModeOff : MonoBehaviour
 		// at 50, passing the check.
 		while (i <= 100)
 		{
-			if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("s", i)) < 1)
+			if (PlayerPrefs.GetInt("s" + i) < 1)
 			{
 				break;
 			}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Unlocks level lvlNum for 3 zeds and opens it; with fewer than 3 zeds the coin shop scene opens
@@ -22,9 +21,9 @@ public class onClick_buyLevel : MonoBehaviour
 			// The balance is read again here rather than reused; the cost 3 must match the check
 			// above.
 			EncryptedPlayerPrefs.SetInt("_ZEDS_", EncryptedPlayerPrefs.GetInt("_ZEDS_", 0) - 3);
-			EncryptedPlayerPrefs.SetInt(RuntimeServices.op_Addition("_lvlBOUGHT_", lvlNum), 1);
+			EncryptedPlayerPrefs.SetInt("_lvlBOUGHT_" + lvlNum, 1);
 			GameObject.Find("Managers").SendMessage("loading");
-			Application.LoadLevel(RuntimeServices.op_Addition("s", lvlNum));
+			Application.LoadLevel("s" + lvlNum);
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 		else

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// The product id is the fixed prefix followed by num, e.g. num 5 gives "...zeds5"; the scene needs
@@ -23,7 +22,7 @@ public class onClick_buyZeds : MonoBehaviour
 
 	public virtual void touch()
 	{
-		GameObject.Find("OpenIABEventManager").SendMessage("MyPurchase", RuntimeServices.op_Addition("com.welraria.dummyescapelite.zeds", num));
+		GameObject.Find("OpenIABEventManager").SendMessage("MyPurchase", "com.welraria.dummyescapelite.zeds" + num);
 	}
 
 	public virtual void Main()

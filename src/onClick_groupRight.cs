@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Sends "left" to every level group present; unlike onClick_groupLeft it has no cooldown, so

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Opens a level by name, or "s" plus lvlNum when lvlName is left as the single-space default.
@@ -36,7 +35,7 @@ public class onClick_loadLevel : MonoBehaviour
 		if (lvlName == " ")
 		{
 			GameObject.Find("Managers").SendMessage("loading");
-			Application.LoadLevel(RuntimeServices.op_Addition("s", lvlNum));
+			Application.LoadLevel("s" + lvlNum);
 		}
 		else
 		{

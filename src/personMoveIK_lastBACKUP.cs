@@ -65,15 +65,9 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		((UnityEngine.Component)this.portalCollider.collider).active = true;
 		// Finds the child named "Cube_005"; die() needs it, so without such a child die() throws
 		// on mesh.
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator (((UnityEngine.Component)this).transform);
-		while (enumerator.MoveNext ()) {
-			System.Object current = enumerator.Current;
-			if (!(current is UnityEngine.Transform))
-				current = Boo.Lang.Runtime.RuntimeServices.Coerce (current, typeof (UnityEngine.Transform));
-			UnityEngine.Transform child = (UnityEngine.Transform)current;
-			if (((UnityEngine.Object)((UnityEngine.Component)child).gameObject).name == "Cube_005") {
-				mesh = ((UnityEngine.Component)child).gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Update (enumerator, child);
+		foreach (UnityEngine.Transform child in transform) {
+			if (child.gameObject.name == "Cube_005") {
+				mesh = child.gameObject;
 			}
 		}
 		// Looked up by name at runtime; showRestartButton() depends on this object existing.
@@ -210,7 +204,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		mesh.renderer.materials [1].mainTexture = dieTexture;
 		particlesDie.Play ();
 		particlesDieSmoke.Play ();
-		UnityEngine.MonoBehaviour.print (Boo.Lang.Runtime.RuntimeServices.op_Addition ("DIE!!! mat name: ", mesh.renderer.materials [1]));
+		UnityEngine.MonoBehaviour.print ("DIE!!! mat name: " + mesh.renderer.materials [1]);
 		flagPersonCanMove = false;
 		flagDoNotCollide = true;
 		flagDead = true;
@@ -222,15 +216,9 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	public virtual void showRestartButton ()
 	{
 		UnityEngine.GameObject restartButton = (UnityEngine.GameObject)null;
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator (guiPause.transform);
-		while (enumerator.MoveNext ()) {
-			System.Object current = enumerator.Current;
-			if (!(current is UnityEngine.Transform))
-				current = Boo.Lang.Runtime.RuntimeServices.Coerce (current, typeof (UnityEngine.Transform));
-			UnityEngine.Transform child = (UnityEngine.Transform)current;
-			if (((UnityEngine.Object)child).name == "guiButtonRestart_") {
-				restartButton = ((UnityEngine.Component)child).gameObject;
-				UnityScript.Lang.UnityRuntimeServices.Update (enumerator, child);
+		foreach (UnityEngine.Transform child in guiPause.transform) {
+			if (child.name == "guiButtonRestart_") {
+				restartButton = child.gameObject;
 			}
 		}
 		restartButton.gameObject.active = true;

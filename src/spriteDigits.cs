@@ -47,7 +47,7 @@ public class spriteDigits : UnityEngine.MonoBehaviour
             }
             index++;
             // The digit value indexes digitSprites, so the array needs entries 0–9.
-            digitValue = UnityScript.Lang.UnityBuiltins.parseInt(character);
+            digitValue = int.Parse(character);
             ((UnityEngine.SpriteRenderer)(object)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = digitSprites[digitValue];
             ((UnityEngine.SpriteRenderer)(object)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = ((UnityEngine.SpriteRenderer)(object)((UnityEngine.Component)digit.transform.parent).GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
         }
