@@ -18,7 +18,7 @@ public class GUI_PowerJump : UnityEngine.MonoBehaviour
     public GUI_PowerJump() { }
     public virtual void setNumOfBullets(int num)
     {
-        foreach (UnityEngine.Transform child in ((UnityEngine.Component)this).transform)
-            ((UnityEngine.Component)child).gameObject.SendMessage("showBullet", (object)num);
+        foreach (UnityEngine.Transform child in transform)
+            child.gameObject.SendMessage("showBullet", num);
     }
 }

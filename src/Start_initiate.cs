@@ -29,7 +29,7 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);
 		UnityEngine.PlayerPrefs.SetInt ("TimedMode", - 1);
 		// Raises the encrypted "_ZEDS_" value to at least 5 and never lowers it.
-		if (((int)EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0)) < 5)
+		if (EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0) < 5)
 			EncryptedPlayerPrefs.SetInt ("_ZEDS_", 5);
 		UnityEngine.GameObject.Find ("Managers").SendMessage ("loading");
 		UnityEngine.Application.LoadLevel ("sAllLevels");
@@ -46,7 +46,7 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);
 		UnityEngine.PlayerPrefs.SetInt ("TimedMode", - 1);
-		if (((int)EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0)) < 5)
+		if (EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0) < 5)
 			EncryptedPlayerPrefs.SetInt ("_ZEDS_", 5);
 		UnityEngine.GameObject.Find ("Managers").SendMessage ("loading");
 		UnityEngine.Application.LoadLevel ("sAllLevels");

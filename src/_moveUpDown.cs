@@ -26,12 +26,12 @@ public class _moveUpDown : UnityEngine.MonoBehaviour
 		// object.
 		yield return null;
 		if (!flagMoveHorizontally) {
-			bottomPOS = ((UnityEngine.Component)this).transform.position.y;
+			bottomPOS = transform.position.y;
 			topPOS = bottomPOS + amplitude;
 			if (!DoNotMove)
 				StartCoroutine_Auto (move ());
 		} else {
-			leftPOS = ((UnityEngine.Component)this).transform.position.x;
+			leftPOS = transform.position.x;
 			rightPOS = leftPOS + amplitude;
 			if (!DoNotMove)
 				StartCoroutine_Auto (moveHorizontally ());
@@ -41,9 +41,9 @@ public class _moveUpDown : UnityEngine.MonoBehaviour
 	{
 		// Each leg starts from the current position, so a leg cut short by DoNotMove resumes from
 		// wherever the object stopped.
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (((UnityEngine.Component)this).transform.position.x, topPOS, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (transform.position.x, topPOS, transform.position.z), speed));
 		if (DoNotMove) { yield break; }
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (((UnityEngine.Component)this).transform.position.x, bottomPOS, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (transform.position.x, bottomPOS, transform.position.z), speed));
 		// Restarts with a new coroutine instead of looping; setting DoNotMove stops the cycle
 		// after the current leg.
 		checkMoveAgain ();
@@ -55,9 +55,9 @@ public class _moveUpDown : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator moveHorizontally ()
 	{
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (rightPOS, ((UnityEngine.Component)this).transform.position.y, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (rightPOS, transform.position.y, transform.position.z), speed));
 		if (DoNotMove) { yield break; }
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (leftPOS, ((UnityEngine.Component)this).transform.position.y, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (leftPOS, transform.position.y, transform.position.z), speed));
 		checkMoveAgainHorizontally ();
 	}
 	public virtual void checkMoveAgainHorizontally ()

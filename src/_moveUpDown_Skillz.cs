@@ -23,12 +23,12 @@ public class _moveUpDown_Skillz : UnityEngine.MonoBehaviour
 	{
 		yield return null;
 		if (!flagMoveHorizontally) {
-			bottomPOS = ((UnityEngine.Component)this).transform.position.y;
+			bottomPOS = transform.position.y;
 			topPOS = bottomPOS + amplitude;
 			if (!DoNotMove)
 				StartCoroutine_Auto (move ());
 		} else {
-			leftPOS = ((UnityEngine.Component)this).transform.position.x;
+			leftPOS = transform.position.x;
 			rightPOS = leftPOS + amplitude;
 			if (!DoNotMove)
 				StartCoroutine_Auto (moveHorizontally ());
@@ -47,9 +47,9 @@ public class _moveUpDown_Skillz : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator move ()
 	{
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (((UnityEngine.Component)this).transform.position.x, topPOS, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (transform.position.x, topPOS, transform.position.z), speed));
 		if (DoNotMove) { yield break; }
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (((UnityEngine.Component)this).transform.position.x, bottomPOS, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (transform.position.x, bottomPOS, transform.position.z), speed));
 		checkMoveAgain ();
 	}
 	public virtual void checkMoveAgain ()
@@ -59,9 +59,9 @@ public class _moveUpDown_Skillz : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator moveHorizontally ()
 	{
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (rightPOS, ((UnityEngine.Component)this).transform.position.y, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (rightPOS, transform.position.y, transform.position.z), speed));
 		if (DoNotMove) { yield break; }
-		yield return StartCoroutine_Auto (moveObject (((UnityEngine.Component)this).transform, ((UnityEngine.Component)this).transform.position, new UnityEngine.Vector3 (leftPOS, ((UnityEngine.Component)this).transform.position.y, ((UnityEngine.Component)this).transform.position.z), speed));
+		yield return StartCoroutine_Auto (moveObject (transform, transform.position, new UnityEngine.Vector3 (leftPOS, transform.position.y, transform.position.z), speed));
 		checkMoveAgainHorizontally ();
 	}
 	public virtual void checkMoveAgainHorizontally ()

@@ -6,7 +6,7 @@ public class allLevelsTimeScale : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // Undoes the pause left by the start screen's timeScale of 0.
-        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.Time.timeScale = 1;
         // Re-arms every level's tutorial flag on each level start, so each tutorial can show again
         // once.
         UnityEngine.PlayerPrefs.SetInt("s1Tutorial", 1);

@@ -13,11 +13,11 @@ public class buttonMegaJump1 : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         person = UnityEngine.GameObject.Find("Person");
-        particlesMegaJump = (UnityEngine.ParticleSystem)(object)UnityEngine.GameObject.Find("MegajumpParticles").GetComponent(typeof(UnityEngine.ParticleSystem));
+        particlesMegaJump = (UnityEngine.ParticleSystem)UnityEngine.GameObject.Find("MegajumpParticles").GetComponent(typeof(UnityEngine.ParticleSystem));
         // The stored count is drawn one frame after the lookups.
         yield return null;
         int _num = EncryptedPlayerPrefs.GetInt("_UPGRADE1_", 0);
-        numOfJumpsDraw.SendMessage("drawDigits", (object)_num.ToString());
+        numOfJumpsDraw.SendMessage("drawDigits", _num.ToString());
     }
 
     public virtual void OnEnable()
@@ -33,9 +33,9 @@ public class buttonMegaJump1 : UnityEngine.MonoBehaviour
         yield return null;
         if (EncryptedPlayerPrefs.GetInt("_UPGRADE1_", 0) > 0)
         {
-            UnityEngine.Vector3 position = ((UnityEngine.Component)this).transform.position;
+            UnityEngine.Vector3 position = transform.position;
             position.y = 0.75f;
-            ((UnityEngine.Component)this).transform.position = position;
+            transform.position = position;
         }
     }
 
@@ -50,13 +50,13 @@ public class buttonMegaJump1 : UnityEngine.MonoBehaviour
         // if the message has no receiver.
         EncryptedPlayerPrefs.SetInt("_UPGRADE1_", _num - 1);
         person.SendMessage("setFlagMegaJump1");
-        numOfJumpsDraw.SendMessage("drawDigits", (object)(_num - 1).ToString());
+        numOfJumpsDraw.SendMessage("drawDigits", (_num - 1).ToString());
         // The last boost hides the button, e.g. 1 stores 0, draws "0" and moves y to -5.
         if (_num - 1 <= 0)
         {
-            UnityEngine.Vector3 position = ((UnityEngine.Component)this).gameObject.transform.position;
+            UnityEngine.Vector3 position = gameObject.transform.position;
             position.y = -5;
-            ((UnityEngine.Component)this).gameObject.transform.position = position;
+            gameObject.transform.position = position;
         }
     }
 }

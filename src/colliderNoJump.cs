@@ -23,7 +23,7 @@ public class colliderNoJump : MonoBehaviour
 		// Match is by exact object name; any other colliding object does nothing.
 		if (name == "Person")
 		{
-			MonoBehaviour.print("colliderNoJump.js");
+			print("colliderNoJump.js");
 			person.SendMessage("die");
 		}
 	}

@@ -26,13 +26,13 @@ public class dialogUpgrades : UnityEngine.MonoBehaviour
     public virtual void upgrade1Draw()
     {
         int _num = EncryptedPlayerPrefs.GetInt("_UPGRADE1_", 0);
-        youHave1.SendMessage("drawSpriteDigits", (object)_num.ToString());
+        youHave1.SendMessage("drawSpriteDigits", _num.ToString());
     }
 
     public virtual void upgrade2Draw()
     {
         int _num = EncryptedPlayerPrefs.GetInt("_UPGRADE2_", 0);
-        youHave2.SendMessage("drawSpriteDigits", (object)_num.ToString());
+        youHave2.SendMessage("drawSpriteDigits", _num.ToString());
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class dialogUpgrades : UnityEngine.MonoBehaviour
     {
         for (; ; )
         {
-            yield return new UnityEngine.WaitForSeconds((float)1);
+            yield return new UnityEngine.WaitForSeconds(1);
             zedsDraw();
         }
     }

@@ -12,8 +12,8 @@ public class drawCoins : UnityEngine.MonoBehaviour
         for (; ; )
         {
             int _num = EncryptedPlayerPrefs.GetInt("_ZEDS_", 0);
-            ((UnityEngine.Component)this).SendMessage("drawSpriteDigits", (object)_num.ToString());
-            yield return new UnityEngine.WaitForSeconds((float)1);
+            SendMessage("drawSpriteDigits", _num.ToString());
+            yield return new UnityEngine.WaitForSeconds(1);
         }
     }
 

@@ -15,17 +15,17 @@ public class moveUpDown : UnityEngine.MonoBehaviour
     {
         // The range is fixed at Start: from the starting y to starting y plus amplitude, e.g. 0 to
         // 2.
-        bottomPOS = base.transform.position.y;
+        bottomPOS = transform.position.y;
         topPOS = bottomPOS + amplitude;
         if (!DoNotMove) StartCoroutine_Auto(move());
     }
     
     public virtual IEnumerator move()
     {
-        yield return StartCoroutine_Auto(moveObject(base.transform, base.transform.position, new UnityEngine.Vector3(base.transform.position.x, topPOS, base.transform.position.z), speed));
+        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new UnityEngine.Vector3(transform.position.x, topPOS, transform.position.z), speed));
         // Setting DoNotMove ends the loop, leaving the object wherever it stopped.
         if (DoNotMove) yield break;
-        yield return StartCoroutine_Auto(moveObject(base.transform, base.transform.position, new UnityEngine.Vector3(base.transform.position.x, bottomPOS, base.transform.position.z), speed));
+        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new UnityEngine.Vector3(transform.position.x, bottomPOS, transform.position.z), speed));
         // Each up-and-down cycle starts as a new coroutine.
         checkMoveAgain();
     }

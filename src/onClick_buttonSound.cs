@@ -23,11 +23,11 @@ public class onClick_buttonSound : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("SOUND", 1);
 		}
-		foreach (var child in this.transform.parent)
+		foreach (Transform child in this.transform.parent)
 		{
-			if (((Transform)child).name == "guiButtonSoundOff")
+			if (child.name == "guiButtonSoundOff")
 			{
-				this.soundOff = ((Transform)child).gameObject;
+				this.soundOff = child.gameObject;
 			}
 		}
 		// When sound is off this button hides itself, leaving its sibling off button as the
@@ -42,11 +42,11 @@ public class onClick_buttonSound : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		foreach (var child in this.transform.parent)
+		foreach (Transform child in this.transform.parent)
 		{
-			if (((Transform)child).name == "guiButtonSoundOff")
+			if (child.name == "guiButtonSoundOff")
 			{
-				this.soundOff = ((Transform)child).gameObject;
+				this.soundOff = child.gameObject;
 			}
 		}
 		if (PlayerPrefs.GetInt("SOUND") == -1)

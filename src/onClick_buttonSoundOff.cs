@@ -23,11 +23,11 @@ public class onClick_buttonSoundOff : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("SOUND", 1);
 		}
-		foreach (var child in this.transform.parent)
+		foreach (Transform child in this.transform.parent)
 		{
-			if (((Transform)child).name == "guiButtonSound")
+			if (child.name == "guiButtonSound")
 			{
-				this.soundOn = ((Transform)child).gameObject;
+				this.soundOn = child.gameObject;
 			}
 		}
 		// When sound is on this button hides itself so only the on button is visible.
@@ -41,11 +41,11 @@ public class onClick_buttonSoundOff : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		foreach (var child in this.transform.parent)
+		foreach (Transform child in this.transform.parent)
 		{
-			if (((Transform)child).name == "guiButtonSound")
+			if (child.name == "guiButtonSound")
 			{
-				this.soundOn = ((Transform)child).gameObject;
+				this.soundOn = child.gameObject;
 			}
 		}
 		if (PlayerPrefs.GetInt("SOUND") == 1)

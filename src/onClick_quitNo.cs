@@ -19,9 +19,9 @@ public class onClick_quitNo : MonoBehaviour
 	/// </summary>
 	public virtual void touch()
 	{
-		foreach (var child in this.transform)
+		foreach (Transform child in this.transform)
 		{
-			UnityEngine.Object.Destroy(((Transform)child).gameObject);
+			UnityEngine.Object.Destroy(child.gameObject);
 		}
 		// Restores normal time that the quit prompt paused.
 		Time.timeScale = 1;

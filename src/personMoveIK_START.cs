@@ -257,7 +257,7 @@ public class personMoveIK_START : MonoBehaviour
 				this.manager.SendMessage("setNumOfBullets", numOfPowerJumps);
 			}
 			
-			AudioSource audioSource = (AudioSource) ((GameObject) this.gameObject).GetComponent(typeof(AudioSource));
+			AudioSource audioSource = (AudioSource) this.gameObject.GetComponent(typeof(AudioSource));
 			
 			audioSource.Play();
 		}

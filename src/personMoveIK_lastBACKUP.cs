@@ -51,18 +51,18 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start ()
 	{
-		((UnityEngine.Component)floorCollider.collider).active = false;
-		((UnityEngine.Component)this.portalCollider.collider).active = false;
+		floorCollider.collider.active = false;
+		this.portalCollider.collider.active = false;
 		scrWidth = UnityEngine.Screen.width;
 		scrHeight = UnityEngine.Screen.height;
-		((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * ((float)1100), UnityEngine.ForceMode.Impulse);
-		yield return new UnityEngine.WaitForSeconds (((float)1));
-		UnityEngine.ParticleSystem psLift = (UnityEngine.ParticleSystem)(object)portalLift.GetComponent (typeof (UnityEngine.ParticleSystem));
+		rigidbody.AddForce (UnityEngine.Vector3.up * 1100, UnityEngine.ForceMode.Impulse);
+		yield return new UnityEngine.WaitForSeconds (1);
+		UnityEngine.ParticleSystem psLift = (UnityEngine.ParticleSystem)portalLift.GetComponent (typeof (UnityEngine.ParticleSystem));
 		psLift.Stop ();
 		portalLift.SendMessage ("fadeTexture");
-		yield return new UnityEngine.WaitForSeconds (((float)1));
-		((UnityEngine.Component)floorCollider.collider).active = true;
-		((UnityEngine.Component)this.portalCollider.collider).active = true;
+		yield return new UnityEngine.WaitForSeconds (1);
+		floorCollider.collider.active = true;
+		this.portalCollider.collider.active = true;
 		// Finds the child named "Cube_005"; die() needs it, so without such a child die() throws
 		// on mesh.
 		foreach (UnityEngine.Transform child in transform) {
@@ -77,7 +77,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	{
 		// A sleeping rigidbody means the body has come to rest, which is treated as a stuck state
 		// that offers restart.
-		if (((UnityEngine.Component)this).rigidbody.IsSleeping ())
+		if (rigidbody.IsSleeping ())
 			showRestartButton ();
 		if (!flagPersonCanMove)
 			return;
@@ -90,15 +90,15 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 					CW = -CW;
 				if (flagRotateCW)
 					CW = -CW;
-				((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * CW);
+				rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * CW);
 			}
-		float Zeul = ((UnityEngine.Component)this).transform.eulerAngles.z;
+		float Zeul = transform.eulerAngles.z;
 		// True when tilted past 50 degrees either way: z in (50,180] or [180,310). Example: z=90
 		// starts the jump animation and records flipAngle=90.
 		if ((!(Zeul <= 50) && Zeul <= 180) || (!(Zeul < 180) && !(Zeul >= 310)))
 			if (!flagAnimating) {
-				((UnityEngine.Component)this).animation ["jump"].speed = 1;
-				((UnityEngine.Component)this).animation.Play ("jump");
+				animation ["jump"].speed = 1;
+				animation.Play ("jump");
 				flipAngle = Zeul;
 				flagAnimating = true;
 				return;
@@ -106,9 +106,9 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		// Upright band, the complement of the tilt test above: z<=50 or z>=310.
 		if ((Zeul <= 50 || !(Zeul <= 180)) && (Zeul < 180 || !(Zeul < 310)))
 			if (flagAnimating) {
-				((UnityEngine.Component)this).animation ["jump"].speed = -1;
-				((UnityEngine.Component)this).animation ["jump"].time = ((UnityEngine.Component)this).animation ["jump"].length * 0.7f;
-				((UnityEngine.Component)this).animation.Play ("jump");
+				animation ["jump"].speed = -1;
+				animation ["jump"].time = animation ["jump"].length * 0.7f;
+				animation.Play ("jump");
 				// A difference beyond 200 degrees in either direction means the angle wrapped
 				// through 0/360, i.e. a full flip. Example: tilted at 300, upright at 10 gives
 				// 290.
@@ -120,7 +120,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 					}
 					this.manager.SendMessage ("setNumOfBullets", numOfPowerJumps);
 					buttonHigher.SendMessage ("zero", 1);
-					((UnityEngine.ParticleSystem)(object)particles1.GetComponent (typeof (UnityEngine.ParticleSystem))).Play ();
+					((UnityEngine.ParticleSystem)particles1.GetComponent (typeof (UnityEngine.ParticleSystem))).Play ();
 				}
 				flagAnimating = false;
 			}
@@ -164,15 +164,15 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		// Set by die(), so a dead body ignores floors and hazards.
 		if (flagDoNotCollide)
 			return;
-		if (((UnityEngine.Component)collision).gameObject.tag == "floor") {
-			float Zeul = ((UnityEngine.Component)this).transform.eulerAngles.z;
-			float Yvelocity = ((UnityEngine.Component)this).rigidbody.velocity.y;
-			((UnityEngine.Component)this).animation.Play ("land");
-			((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * - Yvelocity * 80, UnityEngine.ForceMode.Impulse);
-			((UnityEngine.Component)this).rigidbody.AddForce (((UnityEngine.Component)this).transform.up * - Yvelocity * 60, UnityEngine.ForceMode.Impulse);
+		if (collision.gameObject.tag == "floor") {
+			float Zeul = transform.eulerAngles.z;
+			float Yvelocity = rigidbody.velocity.y;
+			animation.Play ("land");
+			rigidbody.AddForce (UnityEngine.Vector3.up * - Yvelocity * 80, UnityEngine.ForceMode.Impulse);
+			rigidbody.AddForce (transform.up * - Yvelocity * 60, UnityEngine.ForceMode.Impulse);
 			if (flagButtonHigherClicked) {
 				if (numOfPowerJumps > 0)
-					((UnityEngine.Component)this).rigidbody.AddForce (UnityEngine.Vector3.up * 390, UnityEngine.ForceMode.Impulse);
+					rigidbody.AddForce (UnityEngine.Vector3.up * 390, UnityEngine.ForceMode.Impulse);
 				//extra jump
 				numOfPowerJumps--;
 				if (numOfPowerJumps <= 0) {
@@ -181,9 +181,9 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 				}
 				this.manager.SendMessage ("setNumOfBullets", numOfPowerJumps);
 			}
-			((UnityEngine.AudioSource)(object)((UnityEngine.Component)this).gameObject.GetComponent (typeof (UnityEngine.AudioSource))).Play ();
-		} else if (((UnityEngine.Component)collision).gameObject.tag == "die") {
-			UnityEngine.MonoBehaviour.print ("else if!!!");
+			((UnityEngine.AudioSource)gameObject.GetComponent (typeof (UnityEngine.AudioSource))).Play ();
+		} else if (collision.gameObject.tag == "die") {
+			print ("else if!!!");
 			die ();
 		}
 	}
@@ -204,7 +204,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		mesh.renderer.materials [1].mainTexture = dieTexture;
 		particlesDie.Play ();
 		particlesDieSmoke.Play ();
-		UnityEngine.MonoBehaviour.print ("DIE!!! mat name: " + mesh.renderer.materials [1]);
+		print ("DIE!!! mat name: " + mesh.renderer.materials [1]);
 		flagPersonCanMove = false;
 		flagDoNotCollide = true;
 		flagDead = true;
@@ -215,7 +215,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void showRestartButton ()
 	{
-		UnityEngine.GameObject restartButton = (UnityEngine.GameObject)null;
+		UnityEngine.GameObject restartButton = null;
 		foreach (UnityEngine.Transform child in guiPause.transform) {
 			if (child.name == "guiButtonRestart_") {
 				restartButton = child.gameObject;
@@ -241,39 +241,39 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	public virtual IEnumerator stabilize ()
 	{
 		flagStabilize = true;
-		float oldDrag = ((UnityEngine.Component)this).rigidbody.angularDrag;
+		float oldDrag = rigidbody.angularDrag;
 		if (flagStabilize) {
-			if (!(((UnityEngine.Component)this).transform.eulerAngles.z > 180)) {
-				while (!(((UnityEngine.Component)this).transform.eulerAngles.z <= 2) && ((UnityEngine.Component)this).transform.eulerAngles.z < 178) {
-					float oldAngleCW = ((UnityEngine.Component)this).transform.eulerAngles.z;
-					((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * (-50));
+			if (!(transform.eulerAngles.z > 180)) {
+				while (!(transform.eulerAngles.z <= 2) && transform.eulerAngles.z < 178) {
+					float oldAngleCW = transform.eulerAngles.z;
+					rigidbody.AddTorque (UnityEngine.Vector3.fwd * (-50));
 					yield return new UnityEngine.WaitForFixedUpdate ();
 					// An unchanged angle means the torque cannot turn the body, so the loop stops
 					// rather than spinning forever.
-					if (oldAngleCW == ((UnityEngine.Component)this).transform.eulerAngles.z) {
+					if (oldAngleCW == transform.eulerAngles.z) {
 						//SLOPE, for example
 						break;
 					}
 				}
-				((UnityEngine.Component)this).rigidbody.angularDrag = 100;
+				rigidbody.angularDrag = 100;
 				flagStabilize = false;
 				// Drag is held at 100 for one physics step and then restored.
 				yield return new UnityEngine.WaitForFixedUpdate ();
-				((UnityEngine.Component)this).rigidbody.angularDrag = oldDrag;
-			} else if (!(((UnityEngine.Component)this).transform.eulerAngles.z <= 180)) {
-				while (!(((UnityEngine.Component)this).transform.eulerAngles.z >= 358) && ((UnityEngine.Component)this).transform.eulerAngles.z > 182) {
-					float oldAngleCCW = ((UnityEngine.Component)this).transform.eulerAngles.z;
-					((UnityEngine.Component)this).rigidbody.AddTorque (UnityEngine.Vector3.fwd * 50);
+				rigidbody.angularDrag = oldDrag;
+			} else if (!(transform.eulerAngles.z <= 180)) {
+				while (!(transform.eulerAngles.z >= 358) && transform.eulerAngles.z > 182) {
+					float oldAngleCCW = transform.eulerAngles.z;
+					rigidbody.AddTorque (UnityEngine.Vector3.fwd * 50);
 					yield return new UnityEngine.WaitForFixedUpdate ();
-					if (oldAngleCCW == ((UnityEngine.Component)this).transform.eulerAngles.z) {
+					if (oldAngleCCW == transform.eulerAngles.z) {
 						//SLOPE, for example
 						break;
 					}
 				}
-				((UnityEngine.Component)this).rigidbody.angularDrag = 100;
+				rigidbody.angularDrag = 100;
 				flagStabilize = false;
 				yield return new UnityEngine.WaitForFixedUpdate ();
-				((UnityEngine.Component)this).rigidbody.angularDrag = oldDrag;
+				rigidbody.angularDrag = oldDrag;
 			}
 		}
 	}

@@ -20,8 +20,8 @@ public class portalCollider : UnityEngine.MonoBehaviour
             // Only Player-tagged colliders finish the level. By default, SendMessage logs an error
             // if nothing handles finishLvl or fadeTexture.
             this.manager.SendMessage("finishLvl");
-            base.gameObject.SendMessage("fadeTexture");
-            ((UnityEngine.AudioSource)base.gameObject.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            gameObject.SendMessage("fadeTexture");
+            ((UnityEngine.AudioSource)gameObject.GetComponent(typeof(UnityEngine.AudioSource))).Play();
         }
     }
 }

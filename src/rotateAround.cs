@@ -18,9 +18,9 @@ public class rotateAround : UnityEngine.MonoBehaviour
         // Only the first set flag applies, in the order up, right, forward. speed is degrees per
         // second, so -100 turns backwards.
         if (flagRotate)
-            if (itIsUp) base.transform.Rotate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime * speed);
-            else if (itIsRight) base.transform.Rotate(UnityEngine.Vector3.right * UnityEngine.Time.deltaTime * speed);
-            else if (itIsForward) base.transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
+            if (itIsUp) transform.Rotate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime * speed);
+            else if (itIsRight) transform.Rotate(UnityEngine.Vector3.right * UnityEngine.Time.deltaTime * speed);
+            else if (itIsForward) transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
     }
 
     public virtual void setFlagRotate(bool trueFalse)

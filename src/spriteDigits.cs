@@ -17,19 +17,19 @@ public class spriteDigits : UnityEngine.MonoBehaviour
     public virtual void drawSpriteDigits(string number)
     {
         // Destroy is deferred to frame end, so old children briefly coexist with the new ones.
-        foreach (UnityEngine.Transform child in ((UnityEngine.Component)this).transform)
-            UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)child).gameObject);
+        foreach (UnityEngine.Transform child in transform)
+            UnityEngine.Object.Destroy(child.gameObject);
         int length = number.Length;
         int index = 0;
         while (index < length)
         {
             string character = number.Substring(index, 1);
-            UnityEngine.GameObject digit = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)spriteDigit, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
+            UnityEngine.GameObject digit = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(spriteDigit, transform.position, UnityEngine.Quaternion.identity);
             int digitValue;
             UnityEngine.Vector3 position = digit.transform.position;
             position.x = digit.transform.position.x + index * spacing;
             digit.transform.position = position;
-            digit.transform.parent = ((UnityEngine.Component)this).transform;
+            digit.transform.parent = transform;
             // Centering shifts every digit left by half the total span. With 3 digits and spacing
             // 0.5, 0, 0.5 and 1.0 become -0.5, 0 and 0.5.
             if (alignCenter)
@@ -48,15 +48,15 @@ public class spriteDigits : UnityEngine.MonoBehaviour
             index++;
             // The digit value indexes digitSprites, so the array needs entries 0–9.
             digitValue = int.Parse(character);
-            ((UnityEngine.SpriteRenderer)(object)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = digitSprites[digitValue];
-            ((UnityEngine.SpriteRenderer)(object)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = ((UnityEngine.SpriteRenderer)(object)((UnityEngine.Component)digit.transform.parent).GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
+            ((UnityEngine.SpriteRenderer)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = digitSprites[digitValue];
+            ((UnityEngine.SpriteRenderer)digit.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = ((UnityEngine.SpriteRenderer)digit.transform.parent.GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
         }
     }
 
     public virtual void clearDigits()
     {
-        foreach (UnityEngine.Transform child in ((UnityEngine.Component)this).transform)
-            UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)child).gameObject);
+        foreach (UnityEngine.Transform child in transform)
+            UnityEngine.Object.Destroy(child.gameObject);
     }
 
     public spriteDigits()

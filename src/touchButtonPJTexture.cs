@@ -45,7 +45,7 @@ public class touchButtonPJTexture : UnityEngine.MonoBehaviour
                      flagBeganOnThisTexture)
             {
                 // Debug output on each successful press.
-                UnityEngine.MonoBehaviour.print("sendTouch! GO: " + gameObject.name);
+                print("sendTouch! GO: " + gameObject.name);
                 // The touch message goes to this object, not to the jump image that is
                 // highlighted.
                 gameObject.SendMessage("touch");
