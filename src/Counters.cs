@@ -83,7 +83,6 @@ public class counters : MonoBehaviour {
 			
 			int minutes = 0;
 			int seconds = 0;
-			string currentTime = null;
 			string minutesStr = null;
 			string secondsStr = null;
 			
@@ -91,26 +90,22 @@ public class counters : MonoBehaviour {
 			minutes = (int)(timeLeft / 60);
 			seconds = (int)(timeLeft % 60);
 			
-			currentTime = string.Format("{0:0}{1:00}", minutes, seconds);
 			minutesStr = string.Format("{0:0}", minutes);
 			secondsStr = string.Format("{0:00}", seconds);
 			
 			timerMinutes.SendMessage ("drawDigits", minutesStr);
 			timerSeconds.SendMessage ("drawDigits", secondsStr);
 			
-			float yValue = 0.8f;
 			Vector3 p = timerMinutes.transform.position;
-			p.y = yValue;
+			p.y = 0.8f;
 			timerMinutes.transform.position = p;
 			
-			yValue = 0.8f;
 			p = timerSeconds.transform.position;
-			p.y = yValue;
+			p.y = 0.8f;
 			timerSeconds.transform.position = p;
 			
-			yValue = 0.8f;
 			p = timerSemicolon.transform.position;
-			p.y = yValue;
+			p.y = 0.8f;
 			timerSemicolon.transform.position = p;
 		}
 		

@@ -46,9 +46,8 @@ public class manager : MonoBehaviour {
     public virtual void loading()
     {
 		//make sure it`s visible
-		float yValue = 0.5f;
 		Vector3 p = clone.transform.position;
-		p.y = yValue;
+		p.y = 0.5f;
 		clone.transform.position = p;
 		
 		hideShowNEWSPRITEGUI (true);
@@ -60,28 +59,24 @@ public class manager : MonoBehaviour {
 		// true moves both groups to y = 100, and false puts them back at their saved Y.
 		if (hideShow) {
 			if (GameObject.Find ("NEWSPRITEGUI1")) {
-				float yValue = 100;
 				Vector3 p = GameObject.Find ("NEWSPRITEGUI1").transform.position;
-				p.y = yValue;
+				p.y = 100;
 				GameObject.Find ("NEWSPRITEGUI1").transform.position = p;
 			}
 			if (GameObject.Find ("GROUPS")) {
-				float yValue = 100;
 				Vector3 p = GameObject.Find ("GROUPS").transform.position;
-				p.y = yValue;
+				p.y = 100;
 				GameObject.Find ("GROUPS").transform.position = p;
 			}
 		} else {
 			if (GameObject.Find ("NEWSPRITEGUI1")) {
-				float yValue = NEWSPRITEGUI1_PosY;
 				Vector3 p = GameObject.Find ("NEWSPRITEGUI1").transform.position;
-				p.y = yValue;
+				p.y = NEWSPRITEGUI1_PosY;
 				GameObject.Find ("NEWSPRITEGUI1").transform.position = p;
 			}
 			if (GameObject.Find ("GROUPS")) {
-				float yValue = GROUPS_PosY;
 				Vector3 p = GameObject.Find ("GROUPS").transform.position;
-				p.y = yValue;
+				p.y = GROUPS_PosY;
 				GameObject.Find ("GROUPS").transform.position = p;
 			}
 		}

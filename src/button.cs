@@ -60,13 +60,11 @@ public class button : MonoBehaviour
                 foreach (Transform child  in transform) {
                     if (child.name == "button") {
                         var buttonPos = child.transform.localPosition;
-                        var buttonY = 0.04F;
-                        buttonPos.y = buttonY;
+                        buttonPos.y = 0.04F;
                         child.transform.localPosition = buttonPos;
                         child.renderer.material = greenMat;
                         var shieldPos = portalShield.transform.localPosition;
-                        var shieldY = -35.45F;
-                        shieldPos.y = shieldY;
+                        shieldPos.y = -35.45F;
                         portalShield.transform.localPosition = shieldPos;
                         ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
                     }
@@ -75,13 +73,11 @@ public class button : MonoBehaviour
                 foreach (Transform child  in transform) {
                     if (child.name == "button") {
                         var buttonPos = child.transform.localPosition;
-                        var buttonY = origButtonPos;
-                        buttonPos.y = buttonY;
+                        buttonPos.y = origButtonPos;
                         child.transform.localPosition = buttonPos;
                         child.renderer.material = origMat;
                         var shieldPos = portalShield.transform.localPosition;
-                        var shieldY = origPortalShieldPos;
-                        shieldPos.y = shieldY;
+                        shieldPos.y = origPortalShieldPos;
                         portalShield.transform.localPosition = shieldPos;
                         ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
                     }

@@ -51,9 +51,8 @@ public class buttonRateUs : MonoBehaviour
 			if (flagButtonOff) {
 				foreach (Transform child in transform) {
 					if (child.name == "button") {
-						var pos = 0.04f;
 						var localPos = child.transform.localPosition;
-						localPos.y = pos;
+						localPos.y = 0.04f;
 						child.transform.localPosition = localPos;
 						child.renderer.material = greenMat;
 						wallArrows.renderer.material = thankYou;
@@ -67,9 +66,8 @@ public class buttonRateUs : MonoBehaviour
 			} else {
 				foreach (Transform child in transform) {
 					if (child.name == "button") {
-						var pos = origButtonPos;
 						var localPos = child.transform.localPosition;
-						localPos.y = pos;
+						localPos.y = origButtonPos;
 						child.transform.localPosition = localPos;
 						child.renderer.material = origMat;
 					}

@@ -40,15 +40,11 @@ public class cameraFollow_START : MonoBehaviour
             return;
         }
         // Only x and y follow the target; z is left to the zoom coroutines.
-        var newX = target.position.x + xShift;
         var posForX = transform.position;
-        var valueX = newX;
-        posForX.x = valueX;
+        posForX.x = target.position.x + xShift;
         transform.position = posForX;
-        var newY = target.position.y + yShift;
         var posForY = transform.position;
-        var valueY = newY;
-        posForY.y = valueY;
+        posForY.y = target.position.y + yShift;
         transform.position = posForY;
         oldPosX = target.position.x;
     }
@@ -105,12 +101,8 @@ public class cameraFollow_START : MonoBehaviour
             while (i < 1) {
                 flagIsZooming = true;
                 i += (Time.deltaTime * rate);
-                var startZ = z;
-                var targetZ = endPos;
-                var newZ = Mathf.Lerp(startZ, targetZ, i);
                 var pos = transform.position;
-                var valueZ = newZ;
-                pos.z = valueZ;
+                pos.z = Mathf.Lerp(z, endPos, i);
                 transform.position = pos;
                 yield return null;
             }
@@ -133,12 +125,8 @@ public class cameraFollow_START : MonoBehaviour
             while (i < 1) {
                 flagIsZooming = true;
                 i += (Time.deltaTime * rate);
-                var startZ = z;
-                var targetZ = endPos;
-                var newZ = Mathf.Lerp(startZ, targetZ, i);
                 var pos = transform.position;
-                var valueZ = newZ;
-                pos.z = valueZ;
+                pos.z = Mathf.Lerp(z, endPos, i);
                 transform.position = pos;
                 yield return null;
             }

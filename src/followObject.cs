@@ -16,17 +16,14 @@ public class followObject : UnityEngine.MonoBehaviour
     {
         // Each axis becomes target plus shift: target (1,2,3) with shift (0,5,-10) puts this
         // object at (1,7,-7). Target must be assigned.
-        float newX = target.position.x + shiftX;
         UnityEngine.Vector3 posX = transform.position;
-        posX.x = newX;
+        posX.x = target.position.x + shiftX;
         transform.position = posX;
-        float newY = target.position.y + shiftY;
         UnityEngine.Vector3 posY = transform.position;
-        posY.y = newY;
+        posY.y = target.position.y + shiftY;
         transform.position = posY;
-        float newZ = target.position.z + shiftZ;
         UnityEngine.Vector3 posZ = transform.position;
-        posZ.z = newZ;
+        posZ.z = target.position.z + shiftZ;
         transform.position = posZ;
     }
 }

@@ -58,13 +58,12 @@ public class levelDigits : MonoBehaviour {
 			color.a=alpha;
 			gameObject.GetComponent<SpriteRenderer>().color=color;
 			
-			float alphaa = 0.2F;
 			// apply the change for real
 		
 			foreach (Transform child in digits.transform) {//child is your child transform
   		
   		color=child.GetComponent<SpriteRenderer>().color;
-			color.a=alphaa;
+			color.a=0.2F;
 			child.GetComponent<SpriteRenderer>().color=color;
 			}
 			flagIsUnavailable=true;

@@ -33,10 +33,8 @@ public class onClick_buttonStartContinue : MonoBehaviour
 		yield return null;
 		if (this.flagUnavailable)
 		{
-			float fadeAmout = 0.2f;
 			Color objectColor = ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color;
-			float tempAlpha = fadeAmout;
-			objectColor.a = tempAlpha;
+			objectColor.a = 0.2f;
 			((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = objectColor;
 		}
 		else
@@ -54,10 +52,8 @@ public class onClick_buttonStartContinue : MonoBehaviour
 	/// </summary>
 	public virtual void setUnavailable()
 	{
-		float fadeAmout = 0.2f;
 		Color objectColor = ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color;
-		float tempAlpha = fadeAmout;
-		objectColor.a = tempAlpha;
+		objectColor.a = 0.2f;
 		((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = objectColor;
 		this.flagUnavailable = true;
 	}

@@ -36,10 +36,8 @@ public class onClick_buttonZoom : MonoBehaviour
 		}
 		if (flagIsUnavailable)
 		{
-			float fadeAmout = 0.2f;
 			Color objectColor = ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color;
-			float tempAlpha = fadeAmout;
-			objectColor.a = tempAlpha;
+			objectColor.a = 0.2f;
 			((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = objectColor;
 		}
 	}

@@ -27,8 +27,7 @@ public class onClick_pauseContinue : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		Vector3 tempPos = GameObject.Find("GUI").transform.position;
-		float newPos = 0;
-		tempPos.y = newPos;
+		tempPos.y = 0;
 		GameObject.Find("GUI").transform.position = tempPos;
 		this.person.SendMessage("setFlagPersonCanMove", true);
 		// Destroys the whole pause panel, this button included, so it must be a child of that

@@ -12,11 +12,10 @@ public class touchSprite : UnityEngine.MonoBehaviour
         // Unavailable sprites are drawn at alpha 0.2 and ignore input.
         if (flagIsUnavailable)
         {
-            System.Single tmp_a = 0.2f;
-            UnityEngine.Color tmp_a2 =
+            UnityEngine.Color color =
                 ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
-            tmp_a2.a = tmp_a;
-            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = tmp_a2;
+            color.a = 0.2f;
+            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = color;
         }
     }
 
@@ -67,20 +66,18 @@ public class touchSprite : UnityEngine.MonoBehaviour
         if (yesNo)
         {
             flagIsUnavailable = true;
-            System.Single tmp_a = 0.2f;
-            UnityEngine.Color tmp_a2 =
+            UnityEngine.Color color =
                 ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
-            tmp_a2.a = tmp_a;
-            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = tmp_a2;
+            color.a = 0.2f;
+            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = color;
         }
         else
         {
             flagIsUnavailable = false;
-            System.Single tmp_a3 = 1;
-            UnityEngine.Color tmp_a4 =
+            UnityEngine.Color color =
                 ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
-            tmp_a4.a = tmp_a3;
-            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = tmp_a4;
+            color.a = 1;
+            ((UnityEngine.SpriteRenderer) GetComponent(typeof(UnityEngine.SpriteRenderer))).color = color;
         }
     }
 
