@@ -92,19 +92,19 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 					CW = -CW;
 				rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * CW);
 			}
-		float Zeul = transform.eulerAngles.z;
+		float zAngle = transform.eulerAngles.z;
 		// True when tilted past 50 degrees either way: z in (50,180] or [180,310). Example: z=90
 		// starts the jump animation and records flipAngle=90.
-		if ((!(Zeul <= 50) && Zeul <= 180) || (!(Zeul < 180) && !(Zeul >= 310)))
+		if ((!(zAngle <= 50) && zAngle <= 180) || (!(zAngle < 180) && !(zAngle >= 310)))
 			if (!flagAnimating) {
 				animation ["jump"].speed = 1;
 				animation.Play ("jump");
-				flipAngle = Zeul;
+				flipAngle = zAngle;
 				flagAnimating = true;
 				return;
 			}
 		// Upright band, the complement of the tilt test above: z<=50 or z>=310.
-		if ((Zeul <= 50 || !(Zeul <= 180)) && (Zeul < 180 || !(Zeul < 310)))
+		if ((zAngle <= 50 || !(zAngle <= 180)) && (zAngle < 180 || !(zAngle < 310)))
 			if (flagAnimating) {
 				animation ["jump"].speed = -1;
 				animation ["jump"].time = animation ["jump"].length * 0.7f;
@@ -112,7 +112,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 				// A difference beyond 200 degrees in either direction means the angle wrapped
 				// through 0/360, i.e. a full flip. Example: tilted at 300, upright at 10 gives
 				// 290.
-				if (flipAngle - Zeul > 200 || (!(flipAngle - Zeul >= -200))) {
+				if (flipAngle - zAngle > 200 || (!(flipAngle - zAngle >= -200))) {
 					numOfPowerJumps++;
 					// Power jumps are capped at 13.
 					if (numOfPowerJumps > 13) {
@@ -165,11 +165,11 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		if (flagDoNotCollide)
 			return;
 		if (collision.gameObject.tag == "floor") {
-			float Zeul = transform.eulerAngles.z;
-			float Yvelocity = rigidbody.velocity.y;
+			float zAngle = transform.eulerAngles.z;
+			float yVelocity = rigidbody.velocity.y;
 			animation.Play ("land");
-			rigidbody.AddForce (UnityEngine.Vector3.up * - Yvelocity * 80, UnityEngine.ForceMode.Impulse);
-			rigidbody.AddForce (transform.up * - Yvelocity * 60, UnityEngine.ForceMode.Impulse);
+			rigidbody.AddForce (UnityEngine.Vector3.up * - yVelocity * 80, UnityEngine.ForceMode.Impulse);
+			rigidbody.AddForce (transform.up * - yVelocity * 60, UnityEngine.ForceMode.Impulse);
 			if (flagButtonHigherClicked) {
 				if (numOfPowerJumps > 0)
 					rigidbody.AddForce (UnityEngine.Vector3.up * 390, UnityEngine.ForceMode.Impulse);

@@ -38,11 +38,11 @@ public class shipMove : MonoBehaviour {
 		rigidbody.AddRelativeForce(Vector3.up * speed);
 		
 		if (flagRotateCW || flagRotateCCW) {
-			float stipendium = 1.5f; // стипендиум - rotationSpeed для поворота корабля
+			float turnFactor = 1.5f; // turnFactor - rotationSpeed для поворота корабля
 			// If both flags are set, clockwise wins. Time.deltaTime here is the fixed step:
 			// rotationSpeed 50 at 0.02 s gives 50*0.02*1.5 = 1.5 degrees per step.
-			if (flagRotateCW) stipendium = -stipendium;
-			transform.Rotate (0, 0, Time.deltaTime*rotationSpeed*stipendium);
+			if (flagRotateCW) turnFactor = -turnFactor;
+			transform.Rotate (0, 0, Time.deltaTime*rotationSpeed*turnFactor);
 		}
 	}
 	//-------------------------------------------
