@@ -15,7 +15,6 @@ public class GUI_PowerJump : UnityEngine.MonoBehaviour
     public virtual void Update()
     {}
 
-    public GUI_PowerJump() { }
     public virtual void setNumOfBullets(int num)
     {
         foreach (UnityEngine.Transform child in transform)

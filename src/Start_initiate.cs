@@ -2,9 +2,6 @@ using System;
 [Serializable]
 public class Start_initiate : UnityEngine.MonoBehaviour
 {
-	public Start_initiate ()
-	{
-	}
 	public virtual void Start ()
 	{
 		UnityEngine.GameObject.Find ("MyAds").SendMessage ("ShowInterstitialOnHomeScreen");

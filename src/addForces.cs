@@ -5,9 +5,6 @@ using System;
 [Serializable]
 public class addForces : UnityEngine.MonoBehaviour
 {
-	public addForces ()
-	{
-	}
 	public virtual void Start ()
 	{
 	}

@@ -69,6 +69,4 @@ public class adsLoad : UnityEngine.MonoBehaviour
             UnityEngine.Object.Instantiate(this.tutorial);
         }
     }
-
-    public adsLoad() { }
 }

@@ -1,5 +1,8 @@
 using System;
 
+/// <summary>
+/// Start and Update are empty, so this component has no runtime effect.
+/// </summary>
 [Serializable]
 public class adsShowOnStart : UnityEngine.MonoBehaviour
 {
@@ -8,9 +11,4 @@ public class adsShowOnStart : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {}
-
-    /// <summary>
-    /// Start and Update are empty, so this component has no runtime effect.
-    /// </summary>
-    public adsShowOnStart() { }
 }

@@ -42,6 +42,4 @@ public class allLevelsTimeScale : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {}
-
-    public allLevelsTimeScale() { }
 }

@@ -5,10 +5,6 @@ using System;
 public class clearPrefabs : MonoBehaviour
 {
 
-	public clearPrefabs ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 		// DeleteAll must come first, or it would erase the 50 written next.

@@ -5,9 +5,6 @@ using UnityEngine;
 public class colliderNoJump : MonoBehaviour
 {
 	public GameObject person;
-	public colliderNoJump()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -26,9 +23,5 @@ public class colliderNoJump : MonoBehaviour
 			print("colliderNoJump.js");
 			person.SendMessage("die");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -19,6 +19,4 @@ public class drawCoins : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {}
-
-    public drawCoins() { }
 }

@@ -18,9 +18,6 @@ public class drawlvlButtonsDigits : UnityEngine.MonoBehaviour
     public UnityEngine.Texture2D digit9;
     public float xShift;
     public float yShift;
-    public drawlvlButtonsDigits()
-    {
-    }
     
     public System.Collections.IEnumerator Start()
     {

@@ -73,6 +73,4 @@ public class guiDigits : UnityEngine.MonoBehaviour
                 digit.texture = digit9;
         }
     }
-
-    public guiDigits() { }
 }

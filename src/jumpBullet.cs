@@ -4,9 +4,6 @@ public class jumpBullet : UnityEngine.MonoBehaviour
     public int bulletNum;
     public UnityEngine.Texture2D disabledTex;
     public UnityEngine.Texture2D activeTex;
-    public jumpBullet()
-    {
-    }
     
     public void Start()
     {

@@ -3,9 +3,6 @@ public class levelButton : UnityEngine.MonoBehaviour
 {
     public int butNum;
     private bool flagUnavailable;
-    public levelButton()
-    {
-    }
     
     public void Awake()
     {

@@ -10,9 +10,6 @@ public class manager : MonoBehaviour {
 
 	private float NEWSPRITEGUI1_PosY; //for hideShowNEWSPRITEGUI()
 	private float GROUPS_PosY; //for hideShowNEWSPRITEGUI()
-	
-	public manager () {
-	}
 
     public virtual void Start () {
 		// The loading screen is created once here. loading() only moves this clone, so it must not

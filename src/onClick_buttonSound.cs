@@ -11,10 +11,6 @@ public class onClick_buttonSound : MonoBehaviour
 	private GameObject soundOff;
 	private GameObject MUSIC;
 	
-	public onClick_buttonSound()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// PlayerPrefs returns 0 for a missing key, so 0 means "never set" and becomes 1 (on); only
@@ -72,9 +68,5 @@ public class onClick_buttonSound : MonoBehaviour
 		AudioListener.volume = 0;
 		this.soundOff.active = true;
 		this.gameObject.active = false;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class onClick_buttonSoundOff : MonoBehaviour
 	private GameObject soundOn;
 	private GameObject MUSIC;
 	
-	public onClick_buttonSoundOff()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		print("SOUND is: " + PlayerPrefs.GetInt("SOUND"));
@@ -71,9 +67,5 @@ public class onClick_buttonSoundOff : MonoBehaviour
 		AudioListener.volume = 1;
 		this.soundOn.active = true;
 		this.gameObject.active = false;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class onClick_buttonStartContinue : MonoBehaviour
 	private GameObject managers;
 	private bool flagUnavailable;
 	
-	public onClick_buttonStartContinue()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		this.managers = GameObject.Find("Managers");
@@ -56,9 +52,5 @@ public class onClick_buttonStartContinue : MonoBehaviour
 		objectColor.a = 0.2f;
 		((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = objectColor;
 		this.flagUnavailable = true;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

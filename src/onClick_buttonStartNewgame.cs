@@ -6,10 +6,6 @@ public class onClick_buttonStartNewgame : MonoBehaviour
 {
 	private GameObject managers;
 	
-	public onClick_buttonStartNewgame()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		this.managers = GameObject.Find("Managers");
@@ -30,9 +26,5 @@ public class onClick_buttonStartNewgame : MonoBehaviour
 			GameObject.Find("Managers").SendMessage("loading");
 			Application.LoadLevel("sDialogNewGame");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

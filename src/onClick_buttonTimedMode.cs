@@ -10,10 +10,6 @@ public class onClick_buttonTimedMode : MonoBehaviour
 	private GameObject managers;
 	public GameObject buttonOff;
 	
-	public onClick_buttonTimedMode()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// A missing key reads 0, so the default becomes -1 (off); 1 means on.
@@ -34,9 +30,5 @@ public class onClick_buttonTimedMode : MonoBehaviour
 		PlayerPrefs.SetInt("TimedMode", -1);
 		this.buttonOff.active = true;
 		this.gameObject.active = false;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

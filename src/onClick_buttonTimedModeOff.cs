@@ -7,10 +7,6 @@ public class onClick_buttonTimedModeOff : MonoBehaviour
 	private GameObject managers;
 	public GameObject buttonOn;
 	
-	public onClick_buttonTimedModeOff()
-	{
-	}
-	
 	/// <summary>
 	/// Shares the TimedMode default with onClick_buttonTimedMode, so either script's Start may set
 	/// it first.
@@ -56,9 +52,5 @@ public class onClick_buttonTimedModeOff : MonoBehaviour
 			GameObject.Find("Managers").SendMessage("loading");
 			Application.LoadLevel("sDialogTimedMode");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -16,10 +16,6 @@ public class onClick_buttonZoom : MonoBehaviour
 	private Vector3 cursorPosition;
 	private bool flagIsUnavailable;
 	
-	public onClick_buttonZoom()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		this.mainCamera = Camera.main.gameObject;
@@ -93,9 +89,5 @@ public class onClick_buttonZoom : MonoBehaviour
 	{
 		this.person.SendMessage("setFlagPersonCanMove", true);
 		this.mainCamera.SendMessage("zoomManage", false);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

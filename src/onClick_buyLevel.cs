@@ -10,10 +10,6 @@ public class onClick_buyLevel : MonoBehaviour
 {
 	private int lvlNum;
 	
-	public onClick_buyLevel()
-	{
-	}
-	
 	public virtual void touch()
 	{
 		if (EncryptedPlayerPrefs.GetInt("_ZEDS_", 0) >= 3)
@@ -39,9 +35,5 @@ public class onClick_buyLevel : MonoBehaviour
 	public virtual void setLvlNum(int _num)
 	{
 		lvlNum = _num;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class onClick_buyZeds : MonoBehaviour
 	public int num;
 	private GameObject manager;
 	
-	public onClick_buyZeds()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		this.manager = GameObject.Find("Managers");
@@ -23,9 +19,5 @@ public class onClick_buyZeds : MonoBehaviour
 	public virtual void touch()
 	{
 		GameObject.Find("OpenIABEventManager").SendMessage("MyPurchase", "com.welraria.dummyescapelite.zeds" + num);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -17,10 +17,6 @@ public class onClick_groupLeft : MonoBehaviour
 	private GameObject group6;
 	private bool doNotTouch;
 	
-	public onClick_groupLeft()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Groups are looked up once; any created after Start are never moved.
@@ -89,9 +85,5 @@ public class onClick_groupLeft : MonoBehaviour
 		doNotTouch = true;
 		yield return new WaitForSeconds(0.5f);
 		doNotTouch = false;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

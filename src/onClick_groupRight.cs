@@ -15,10 +15,6 @@ public class onClick_groupRight : MonoBehaviour
 	private GameObject group5;
 	private GameObject group6;
 	
-	public onClick_groupRight()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		if (GameObject.Find("Group1"))
@@ -77,9 +73,5 @@ public class onClick_groupRight : MonoBehaviour
 		{
 			this.group6.SendMessage("moveGroup", "left");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

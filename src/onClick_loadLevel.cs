@@ -51,8 +51,4 @@ public class onClick_loadLevel : MonoBehaviour
 	{
 		flagUnavailable = yesNo;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

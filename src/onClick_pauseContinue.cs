@@ -7,10 +7,6 @@ public class onClick_pauseContinue : MonoBehaviour
 	private GameObject gui;
 	private GameObject person;
 	
-	public onClick_pauseContinue()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		this.person = GameObject.Find("Person");
@@ -33,9 +29,5 @@ public class onClick_pauseContinue : MonoBehaviour
 		// Destroys the whole pause panel, this button included, so it must be a child of that
 		// panel.
 		UnityEngine.Object.Destroy(this.transform.parent.gameObject);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

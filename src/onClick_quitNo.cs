@@ -5,10 +5,6 @@ using UnityEngine;
 public class onClick_quitNo : MonoBehaviour
 {
 	
-	public onClick_quitNo()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -26,9 +22,5 @@ public class onClick_quitNo : MonoBehaviour
 		// Restores normal time that the quit prompt paused.
 		Time.timeScale = 1;
 		UnityEngine.Object.Destroy(this.gameObject);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

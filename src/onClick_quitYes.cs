@@ -5,10 +5,6 @@ using UnityEngine;
 public class onClick_quitYes : MonoBehaviour
 {
 	
-	public onClick_quitYes()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -19,9 +15,5 @@ public class onClick_quitYes : MonoBehaviour
 	public virtual void touch()
 	{
 		Application.Quit();
-	}
-
-	public virtual void Main()
-	{
 	}
 }

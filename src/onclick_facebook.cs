@@ -5,10 +5,6 @@ using UnityEngine;
 public class onclick_facebook : MonoBehaviour
 {
 	
-	public onclick_facebook()
-	{
-	}
-	
 	/// <summary>
 	/// The target link is chosen by this object's name; any name not listed does nothing.
 	/// </summary>
@@ -54,9 +50,5 @@ public class onclick_facebook : MonoBehaviour
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.WelraRia.DummyEscape");
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

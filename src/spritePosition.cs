@@ -31,10 +31,6 @@ public class spritePosition : MonoBehaviour
 	public Camera cam;
 	public bool setCamGUI;
 	
-	public spritePosition()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		if (this.cam == null && !this.setCamGUI)
@@ -111,9 +107,5 @@ public class spritePosition : MonoBehaviour
 		{
 			this.transform.position = new Vector3(tempPos_LEFT_CENTER.x + this.delta_X, this.transform.position.y + this.delta_Y, this.transform.position.z + this.delta_Z);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
