@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public class moveUpDown : UnityEngine.MonoBehaviour
+public class moveUpDown : MonoBehaviour
 {
     public float amplitude = 2f;
     public bool DoNotMove;
@@ -22,10 +22,10 @@ public class moveUpDown : UnityEngine.MonoBehaviour
     
     public virtual IEnumerator move()
     {
-        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new UnityEngine.Vector3(transform.position.x, topPOS, transform.position.z), speed));
+        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new Vector3(transform.position.x, topPOS, transform.position.z), speed));
         // Setting DoNotMove ends the loop, leaving the object wherever it stopped.
         if (DoNotMove) yield break;
-        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new UnityEngine.Vector3(transform.position.x, bottomPOS, transform.position.z), speed));
+        yield return StartCoroutine_Auto(moveObject(transform, transform.position, new Vector3(transform.position.x, bottomPOS, transform.position.z), speed));
         // Each up-and-down cycle starts as a new coroutine.
         checkMoveAgain();
     }
@@ -35,15 +35,15 @@ public class moveUpDown : UnityEngine.MonoBehaviour
         if (!DoNotMove) StartCoroutine_Auto(move());
     }
 
-    public virtual IEnumerator moveObject(UnityEngine.Transform thisTransform, UnityEngine.Vector3 startPos, UnityEngine.Vector3 endPos, float time)
+    public virtual IEnumerator moveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float i = 0f;
         // speed is the duration of one leg in seconds: 5 means five seconds up, then five down.
         float rate = 1f / time;
         while (!(i >= 1f) && !DoNotMove)
         {
-            i += UnityEngine.Time.deltaTime * rate;
-            thisTransform.position = UnityEngine.Vector3.Lerp(startPos, endPos, i);
+            i += Time.deltaTime * rate;
+            thisTransform.position = Vector3.Lerp(startPos, endPos, i);
             yield return null;
         }
     }
