@@ -164,7 +164,7 @@ public class cameraFollow : MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator moveCameraZoomOUT (Vector3 z)
+	public virtual IEnumerator moveCameraZoomOUT (Vector3 zoomOutPos)
 	{
 		// Following stops so Update doesn't overwrite the lerped position. Clearing
 		// flagIsZoomingIn ends a running zoom-in.
@@ -183,7 +183,7 @@ public class cameraFollow : MonoBehaviour
 			// i gains 5/4.5 per scaled second, so the move takes 0.9 s of game time, about 4.5 s
 			// real at timeScale 0.2.
 			i += Time.deltaTime * rate * 5;
-			transform.position = Vector3.Lerp (currentPos, z, i);
+			transform.position = Vector3.Lerp (currentPos, zoomOutPos, i);
 			yield return null;
 		}
 	}

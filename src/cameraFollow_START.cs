@@ -143,7 +143,7 @@ public class cameraFollow_START : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator moveCameraZoomOUT (Vector3 z)
+    public virtual IEnumerator moveCameraZoomOUT (Vector3 zoomOutPos)
     {
         flagDoNotFollow = true;
         flagIsZoomingIn = false;
@@ -159,7 +159,7 @@ public class cameraFollow_START : MonoBehaviour
         // Stops early if a zoom-in clears flagIsZoomingOut.
         while ((i < 1) && (flagIsZoomingOut)) {
             i += Time.deltaTime * rate * 5;
-            transform.position = Vector3.Lerp(currentPos, z, i);
+            transform.position = Vector3.Lerp(currentPos, zoomOutPos, i);
             yield return null;
         }
     }

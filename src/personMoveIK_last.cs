@@ -31,7 +31,7 @@ public class personMoveIK_last : MonoBehaviour
 	private bool flagRotateCW = false;
 	private bool flagRotateCCW = false;
 	private bool flagButtonHigherClicked = true;
-	private float CW = 1.5f;
+	private float turnFactor = 1.5f;
 	private bool flagAnimating = false;
 	private bool flagPersonCanMove = true;
 	private bool flagMegaJump1 = false;
@@ -99,12 +99,12 @@ public class personMoveIK_last : MonoBehaviour
 		
 		if (flagPersonCanMove==false) return;
 		
-		// CW keeps magnitude 1.5 and is negated for clockwise. With rotationSpeed 50 the z torque
-		// is -75 or +75, and clockwise wins if both flags are set.
+		// turnFactor keeps magnitude 1.5 and is negated for clockwise. With rotationSpeed 50 the z
+		// torque is -75 or +75, and clockwise wins if both flags are set.
 		if ((flagRotateCW || flagRotateCCW) && (!flagStabilize)) {
-			CW *= 1; if (CW<0) CW = -CW;
-			if (flagRotateCW) CW = -CW;
-			rigidbody.AddTorque(Vector3.forward * rotationSpeed * CW);
+			turnFactor *= 1; if (turnFactor<0) turnFactor = -turnFactor;
+			if (flagRotateCW) turnFactor = -turnFactor;
+			rigidbody.AddTorque(Vector3.forward * rotationSpeed * turnFactor);
 		}
 		
 		

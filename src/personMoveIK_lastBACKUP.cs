@@ -25,7 +25,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 	private bool flagRotateCW;
 	private bool flagRotateCCW;
 	private bool flagButtonHigherClicked;
-	private float CW;
+	private float turnFactor;
 	private bool flagAnimating;
 	private bool flagPersonCanMove;
 	private int numOfPowerJumps;
@@ -42,7 +42,7 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 		speed = 5;
 		rotationSpeed = 50;
 		flagButtonHigherClicked = true;
-		CW = 1.5f;
+		turnFactor = 1.5f;
 		flagPersonCanMove = true;
 	}
 	/// <summary>
@@ -83,14 +83,14 @@ public class personMoveIK_lastBACKUP : UnityEngine.MonoBehaviour
 			return;
 		if (flagRotateCW || (flagRotateCCW))
 			if (!flagStabilize) {
-				// Multiplying by 1 leaves CW unchanged; the sign flips below pick the direction,
-				// so CW is positive for CCW and negative for CW.
-				CW *= 1;
-				if (!(CW >= 0))
-					CW = -CW;
+				// Multiplying by 1 leaves turnFactor unchanged; the sign flips below pick the
+				// direction, so turnFactor is positive for CCW and negative for CW.
+				turnFactor *= 1;
+				if (!(turnFactor >= 0))
+					turnFactor = -turnFactor;
 				if (flagRotateCW)
-					CW = -CW;
-				rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * CW);
+					turnFactor = -turnFactor;
+				rigidbody.AddTorque (UnityEngine.Vector3.fwd * rotationSpeed * turnFactor);
 			}
 		float zAngle = transform.eulerAngles.z;
 		// True when tilted past 50 degrees either way: z in (50,180] or [180,310). Example: z=90
