@@ -62,7 +62,7 @@ while (i < 1.0f) {
 buttonLeft.SendMessage("setFlagIsMoving", false);
 buttonRight.SendMessage("setFlagIsMoving", false);
 }
-public virtual void  setFlagIsMoving ( object  trueFalse  ){
-if(System.Convert.ToBoolean(trueFalse)) flagIsMoving = true; else flagIsMoving = false;
+public virtual void  setFlagIsMoving ( bool  trueFalse  ){
+if(trueFalse) flagIsMoving = true; else flagIsMoving = false;
 }
 }
