@@ -17,14 +17,12 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 		else
 			return;
 		UnityEngine.PlayerPrefs.SetInt ("SOUND", 1);
-		{
-			// Level keys "s1".."s100" set to -1, then s1 to 0, leaving only the first level open.
-			for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
-				UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
-			}
+		// Level keys "s1".."s100" set to -1, then s1 to 0, leaving only the first level open.
+		for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
+			UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
 		}
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);
-		UnityEngine.PlayerPrefs.SetInt ("TimedMode", - 1);
+		UnityEngine.PlayerPrefs.SetInt ("TimedMode", -1);
 		// Raises the encrypted "_ZEDS_" value to at least 5 and never lowers it.
 		if (EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0) < 5)
 			EncryptedPlayerPrefs.SetInt ("_ZEDS_", 5);
@@ -36,13 +34,11 @@ public class Start_initiate : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void newGameButton ()
 	{
-		{
-			for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
-				UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
-			}
+		for (int levelIndex = 1; levelIndex <= 100; levelIndex++) {
+			UnityEngine.PlayerPrefs.SetInt ("s" + levelIndex, -1);
 		}
 		UnityEngine.PlayerPrefs.SetInt ("s1", 0);
-		UnityEngine.PlayerPrefs.SetInt ("TimedMode", - 1);
+		UnityEngine.PlayerPrefs.SetInt ("TimedMode", -1);
 		if (EncryptedPlayerPrefs.GetInt ("_ZEDS_", 0) < 5)
 			EncryptedPlayerPrefs.SetInt ("_ZEDS_", 5);
 		UnityEngine.GameObject.Find ("Managers").SendMessage ("loading");
